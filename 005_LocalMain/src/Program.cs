@@ -1,0 +1,20 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using AutoLibLocal;
+
+namespace LocalMain
+{
+	static class Program
+	{
+		/// <summary>LocalMain.exe [project folder]; the shipped Project folder by default.</summary>
+		[STAThread]
+		static void Main(string[] args)
+		{
+			TotalConfig.sDirWorkProject = Path.GetFullPath(args.Length > 0 ? args[0]
+				: Path.Combine(Application.StartupPath, Path.Combine("..", Path.Combine("..", Path.Combine("..", Path.Combine("..", "Project"))))));
+			Application.EnableVisualStyles();
+			Application.Run(new FormMain());
+		}
+	}
+}
