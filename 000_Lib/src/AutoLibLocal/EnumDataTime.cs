@@ -1,0 +1,9 @@
+namespace AutoLibLocal
+{
+	/// <summary>The length of one DataGate period.</summary>
+	public enum EnumDataTime
+	{
+		Minute,
+		Hour
+	}
+}
