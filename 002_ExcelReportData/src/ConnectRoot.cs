@@ -12,7 +12,7 @@ namespace ExcelReportData
 	public class ConnectRoot
 	{
         public ArrayList memberArr;
-        private ReportExecutionScope reportExecutionScope;
+        private ReportExecutionContext reportExecutionScope;
         public ConnectionStringList dsnList = new ConnectionStringList();
         public ConnectRoot()
         {
@@ -55,7 +55,7 @@ namespace ExcelReportData
         {
             // The field is cleared before Dispose runs, so a throwing or re-entrant Dispose can
             // never be called twice on the same scope.
-            ReportExecutionScope scope = reportExecutionScope;
+            ReportExecutionContext scope = reportExecutionScope;
             reportExecutionScope = null;
             if (scope == null) return;
             try { scope.Dispose(); }
