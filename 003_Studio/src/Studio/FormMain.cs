@@ -1,14 +1,86 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using AutoLibLocal;
+using GraphicModule;
 
 namespace Studio
 {
 	/// <summary>The editor's MDI main window.</summary>
 	public partial class FormMain : Form
 	{
+		internal StudioMenuSearch menuSearch;
+
 		public FormMain()
 		{
 			InitializeComponent();
+			if (TotalConfig.LoadRegAutoBaseConfig("Studio", "Config", "Edition", null) == "ZIoT")
+				ZIoTStudioMenuPolicy.Apply(menuStrip1);
+			menuSearch = new StudioMenuSearch(this, menuStrip1);
+			menuSearch.Install();
+		}
+
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == (Keys.Control | Keys.P))
+			{
+				menuSearch.FocusSearchBox();
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		/// <summary>Opens a .modx screen, or brings it forward when it is open; it is the active child on return.</summary>
+		public void OpenModule(string path)
+		{
+			path = Path.GetFullPath(path);
+			foreach (Form f in MdiChildren)
+			{
+				FormEditGraphicFrame open = f as FormEditGraphicFrame;
+				if (open != null && String.Compare(open.formChild.workThis.sFileName, path, true) == 0)
+				{
+					open.Activate();
+					return;
+				}
+			}
+			ObjectRoot root = new ObjectRoot();
+			if (!root.LoadQuiet(this, path))
+			{
+				MessageBox.Show(this, "Cannot open the screen: " + path, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			FormEditGraphicFrame frame = new FormEditGraphicFrame(root, path);
+			frame.MdiParent = this;
+			frame.Show();
+			frame.Activate();
+		}
+
+		private void openToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			using (OpenFileDialog dlg = new OpenFileDialog())
+			{
+				dlg.Filter = "Screen, report (*.modx;*.rptx)|*.modx;*.rptx|All files (*.*)|*.*";
+				dlg.InitialDirectory = TotalConfig.sDirWorkProject;
+				if (dlg.ShowDialog(this) != DialogResult.OK) return;
+				string ext = Path.GetExtension(dlg.FileName);
+				if (String.Compare(ext, ".modx", true) == 0)
+					OpenModule(dlg.FileName);
+				// A .rptx goes to OpenReport(path), the report editor's, once it joins.
+			}
+		}
+
+		private void saveToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			FormEditGraphicFrame frame = ActiveMdiChild as FormEditGraphicFrame;
+			if (frame == null) return;
+			try
+			{
+				frame.formChild.workThis.obj.Save(frame.formChild.workThis.sFileName);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 		}
 
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,0 +1,12 @@
+using System;
+using GraphicModule;
+
+namespace Studio
+{
+	/// <summary>What one screen editor works on: the screen and its file.</summary>
+	public class WorkEditGraphic
+	{
+		public ObjectRoot obj;
+		public string sFileName;
+	}
+}
