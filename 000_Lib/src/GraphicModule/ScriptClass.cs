@@ -26,7 +26,7 @@ namespace GraphicModule
 		/// <summary>Saves the script the way LoadFromFile reads it.</summary>
 		public void SaveToFile(string path)
 		{
-			Encoding enc = String.Compare(Path.GetExtension(path), ".ctlx", true) == 0 ? Encoding.UTF8 : Encoding.Default;
+			Encoding enc = String.Compare(Path.GetExtension(path), ".ctlx", true) == 0 ? new UTF8Encoding(false) : Encoding.Default;
 			File.WriteAllText(path, Script, enc);
 		}
 	}

@@ -201,7 +201,8 @@ namespace Studio
             // A null root gives zero results, not an error.
             if (root == null) return;
 
-            // Screen scripts first, then objects.
+            // Screen scripts first, then objects. Element covers names only, so it skips them.
+            if (pendingOptions.Domain != EnumFindDomain.Element)
             foreach (string moduleScript in StudioFindCore.HarvestModuleScripts(root))
             {
                 if (StudioFindCore.Match(moduleScript, pendingOptions))

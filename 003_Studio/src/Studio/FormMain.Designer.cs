@@ -23,6 +23,8 @@ namespace Studio
 			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.findInProjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
@@ -31,6 +33,7 @@ namespace Studio
 			// 
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.fileToolStripMenuItem,
+			this.editToolStripMenuItem,
 			this.windowToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.MdiWindowListItem = this.windowToolStripMenuItem;
@@ -72,6 +75,20 @@ namespace Studio
 			this.exitToolStripMenuItem.Text = "E&xit";
 			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
+			// editToolStripMenuItem
+			// 
+			this.editToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.findInProjectToolStripMenuItem});
+			this.editToolStripMenuItem.Name = "editToolStripMenuItem";
+			this.editToolStripMenuItem.Text = "&Edit";
+			// 
+			// findInProjectToolStripMenuItem
+			// 
+			this.findInProjectToolStripMenuItem.Name = "findInProjectToolStripMenuItem";
+			this.findInProjectToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift) | System.Windows.Forms.Keys.F)));
+			this.findInProjectToolStripMenuItem.Text = "&Find in Project...";
+			this.findInProjectToolStripMenuItem.Click += new System.EventHandler(this.findInProjectToolStripMenuItem_Click);
+			// 
 			// windowToolStripMenuItem
 			// 
 			this.windowToolStripMenuItem.Name = "windowToolStripMenuItem";
@@ -99,6 +116,8 @@ namespace Studio
 		internal System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		internal System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem findInProjectToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;
 	}
 }

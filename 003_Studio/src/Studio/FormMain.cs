@@ -83,6 +83,11 @@ namespace Studio
 			}
 		}
 
+		private void findInProjectToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			FormFindInProject.Run();
+		}
+
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Close();
