@@ -20,6 +20,8 @@ namespace Studio
 			this.menuStrip1 = new System.Windows.Forms.MenuStrip();
 			this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.configToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.linuxVersionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
@@ -28,6 +30,7 @@ namespace Studio
 			// 
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.fileToolStripMenuItem,
+			this.configToolStripMenuItem,
 			this.windowToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.MdiWindowListItem = this.windowToolStripMenuItem;
@@ -47,6 +50,19 @@ namespace Studio
 			this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
 			this.exitToolStripMenuItem.Text = "E&xit";
 			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+			// 
+			// configToolStripMenuItem
+			// 
+			this.configToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.linuxVersionToolStripMenuItem});
+			this.configToolStripMenuItem.Name = "configToolStripMenuItem";
+			this.configToolStripMenuItem.Text = "&Config";
+			// 
+			// linuxVersionToolStripMenuItem
+			// 
+			this.linuxVersionToolStripMenuItem.Name = "linuxVersionToolStripMenuItem";
+			this.linuxVersionToolStripMenuItem.Text = "&Linux version...";
+			this.linuxVersionToolStripMenuItem.Click += new System.EventHandler(this.linuxVersionToolStripMenuItem_Click);
 			// 
 			// windowToolStripMenuItem
 			// 
@@ -72,6 +88,8 @@ namespace Studio
 		internal System.Windows.Forms.MenuStrip menuStrip1;
 		internal System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem configToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem linuxVersionToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;
 	}
 }

@@ -15,5 +15,13 @@ namespace Studio
 		{
 			Close();
 		}
+
+		private void linuxVersionToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			using (FutureVersion.FormConfigLinuxVersion form = new FutureVersion.FormConfigLinuxVersion())
+			{
+				form.ShowDialog(this);
+			}
+		}
 	}
 }
