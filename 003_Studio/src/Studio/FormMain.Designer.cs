@@ -25,6 +25,8 @@ namespace Studio
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.findInProjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.configToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.linuxVersionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuStrip1.SuspendLayout();
 			this.SuspendLayout();
@@ -34,6 +36,7 @@ namespace Studio
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.fileToolStripMenuItem,
 			this.editToolStripMenuItem,
+			this.configToolStripMenuItem,
 			this.windowToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.menuStrip1.MdiWindowListItem = this.windowToolStripMenuItem;
@@ -89,6 +92,19 @@ namespace Studio
 			this.findInProjectToolStripMenuItem.Text = "&Find in Project...";
 			this.findInProjectToolStripMenuItem.Click += new System.EventHandler(this.findInProjectToolStripMenuItem_Click);
 			// 
+			// configToolStripMenuItem
+			// 
+			this.configToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.linuxVersionToolStripMenuItem});
+			this.configToolStripMenuItem.Name = "configToolStripMenuItem";
+			this.configToolStripMenuItem.Text = "&Config";
+			// 
+			// linuxVersionToolStripMenuItem
+			// 
+			this.linuxVersionToolStripMenuItem.Name = "linuxVersionToolStripMenuItem";
+			this.linuxVersionToolStripMenuItem.Text = "&Linux version...";
+			this.linuxVersionToolStripMenuItem.Click += new System.EventHandler(this.linuxVersionToolStripMenuItem_Click);
+			// 
 			// windowToolStripMenuItem
 			// 
 			this.windowToolStripMenuItem.Name = "windowToolStripMenuItem";
@@ -118,6 +134,8 @@ namespace Studio
 		internal System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem findInProjectToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem configToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem linuxVersionToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;
 	}
 }
