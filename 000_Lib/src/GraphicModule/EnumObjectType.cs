@@ -8,6 +8,7 @@ namespace GraphicModule
 		ObjectType_Button = 1,
 		ObjectType_Text = 2,
 		ObjectType_SingleText = 3,
+		ObjectType_DateTimePicker = 4,
 		GroupLayerType = 28,
 		ObjectType_MouseGroupLayer = 50,
 	}

@@ -11,6 +11,7 @@ namespace GraphicModule
 	[XmlInclude(typeof(ObjectButtonPublic))]
 	[XmlInclude(typeof(ObjectText))]
 	[XmlInclude(typeof(ObjectSingleText))]
+	[XmlInclude(typeof(ObjectDateTimePicker))]
 	public class ObjectExpand
 	{
 		public EnumObjectType nObjectType;

@@ -24,5 +24,12 @@ namespace Studio
 			Text = Path.GetFileName(fileName);
 			Size = new System.Drawing.Size(480, 520);
 		}
+
+		/// <summary>Marks the screen changed since it was opened or saved ("*" after the title).</summary>
+		public void SetModified(bool modified)
+		{
+			formChild.workThis.bModified = modified;
+			Text = Path.GetFileName(formChild.workThis.sFileName) + (modified ? " *" : "");
+		}
 	}
 }

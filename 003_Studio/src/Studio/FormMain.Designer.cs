@@ -23,6 +23,8 @@ namespace Studio
 			this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.objectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.configToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.linuxVersionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -33,6 +35,7 @@ namespace Studio
 			// 
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.fileToolStripMenuItem,
+			this.objectToolStripMenuItem,
 			this.configToolStripMenuItem,
 			this.windowToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -75,6 +78,19 @@ namespace Studio
 			this.exitToolStripMenuItem.Text = "E&xit";
 			this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
 			// 
+			// objectToolStripMenuItem
+			// 
+			this.objectToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.propertiesToolStripMenuItem});
+			this.objectToolStripMenuItem.Name = "objectToolStripMenuItem";
+			this.objectToolStripMenuItem.Text = "&Object";
+			// 
+			// propertiesToolStripMenuItem
+			// 
+			this.propertiesToolStripMenuItem.Name = "propertiesToolStripMenuItem";
+			this.propertiesToolStripMenuItem.Text = "&Properties...";
+			this.propertiesToolStripMenuItem.Click += new System.EventHandler(this.propertiesToolStripMenuItem_Click);
+			// 
 			// configToolStripMenuItem
 			// 
 			this.configToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -115,6 +131,8 @@ namespace Studio
 		internal System.Windows.Forms.ToolStripMenuItem saveToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
 		internal System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem objectToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem configToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem linuxVersionToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;

@@ -76,6 +76,7 @@ namespace Studio
 			try
 			{
 				frame.formChild.workThis.obj.Save(frame.formChild.workThis.sFileName);
+				frame.SetModified(false);
 			}
 			catch (Exception ex)
 			{
@@ -86,6 +87,23 @@ namespace Studio
 		private void exitToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Close();
+		}
+
+		/// <summary>Edits the one selected object's properties (the date/time picker's page).</summary>
+		private void propertiesToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			FormEditGraphicFrame frame = ActiveMdiChild as FormEditGraphicFrame;
+			if (frame == null || frame.formChild.selectList.Count != 1) return;
+			ObjectDateTimePicker picker = frame.formChild.selectList[0] as ObjectDateTimePicker;
+			if (picker == null) return;
+			using (Studio.Property.PropertyPageObjectDateTimePicker page = new Studio.Property.PropertyPageObjectDateTimePicker())
+			using (Studio.Property.FormPropertyObject sheet = new Studio.Property.FormPropertyObject(page))
+			{
+				page.SetObjectArgs(picker.ObjectArgs);
+				if (sheet.ShowDialog(this) != DialogResult.OK) return;
+				picker.ObjectArgs = page.GetObjectArgs(picker.ObjectArgs);
+				frame.SetModified(true);
+			}
 		}
 
 		private void linuxVersionToolStripMenuItem_Click(object sender, EventArgs e)

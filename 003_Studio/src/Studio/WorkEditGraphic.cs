@@ -8,5 +8,7 @@ namespace Studio
 	{
 		public ObjectRoot obj;
 		public string sFileName;
+		/// <summary>Changed since it was opened or saved.</summary>
+		public bool bModified;
 	}
 }
