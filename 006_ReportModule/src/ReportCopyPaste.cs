@@ -236,15 +236,16 @@ namespace ReportModule
             else if ( Tools.IsLangChinese()) ReportEditorUndo.UndoSave( form, "删除内容");
             else ReportEditorUndo.UndoSave( form, "Delete text");
 
+            blockCopy.Clear();
             for( int i = cy; i <= cy2; i++)
             {
                 for(int j = cx; j <= cx2; j++)
                 {
                     CELL_STRUCT cell = table.cellBuf[ table.cell_x * i + j] as CELL_STRUCT;
-                    // Unlike cut, this adds the live cells themselves without clearing the list
-                    // first, so their text is already empty when pasted.
-                    blockCopy.Add( cell);
+                    // The block replaces the clipboard with copies taken after the text is
+                    // cleared, so a later paste gives empty cells.
                     cell.text = "";
+                    blockCopy.Add( Tools.CopyObject( cell));
                 }
             }
             nCopyCellX = cx2 - cx + 1;

@@ -1,0 +1,7 @@
+namespace ReportBasicLib
+{
+	public enum EnumViewMode
+	{
+		EDIT,
+	}
+}

@@ -1,0 +1,200 @@
+using System;
+using System.Drawing;
+using System.IO;
+using ReportBasicLib;
+using ReportModule;
+using Xunit;
+
+namespace Tests
+{
+	public class ReportTests
+	{
+		static FormReportChild NewReport()
+		{
+			return new FormReportChild(Path.Combine(TestProject.Create(), "test.rptx"));
+		}
+
+		static CELL_STRUCT Cell(FormReportChild form, int t, int x, int y)
+		{
+			return ReportLib.GetCellStruct((TABLE_STRUCT)form.GetReportStruct().tableBuf[t], x, y);
+		}
+
+		static void Select(FormReportChild form, int x1, int y1, int x2, int y2)
+		{
+			REPORT_STRUCT r = form.GetReportStruct();
+			form.SetCursorPosition(r, 0, x1, y1);
+			r.cursor_x2 = x2;
+			r.cursor_y2 = y2;
+		}
+
+		[Fact]
+		public void RptxSavedAndReopenedKeepsCellsGroupsFormatAndHeader()
+		{
+			FormReportChild form = NewReport();
+			REPORT_STRUCT r = form.GetReportStruct();
+			Assert.Equal(1, r.TableCount);
+			Cell(form, 0, 1, 2).text = "abc";
+			Select(form, 0, 0, 1, 1);
+			ReportGroup.CellGroup(form);
+			DISPLAY_FORMAT_STRUCT f = new DISPLAY_FORMAT_STRUCT();
+			f.cType = 2;
+			f.cDateTime = 5;
+			Cell(form, 0, 1, 2).format = f;
+			DRAW_OBJECT_TEXT text = new DRAW_OBJECT_TEXT();
+			text.text = "Title";
+			text.color = Color.Red;
+			text.fontName = "Arial";
+			text.fontSize = 9.5f;
+			DRAW_ONE_OBJECT obj = new DRAW_ONE_OBJECT();
+			obj.type = EnumDrawType.DRAW_TYPE_TEXT;
+			obj.p = text;
+			r.header.blockObject.Add(obj);
+			form.SaveReport();
+			Assert.Contains("abc", File.ReadAllText(form.FileName));
+
+			REPORT_STRUCT back = new FormReportChild(form.FileName).GetReportStruct();
+			TABLE_STRUCT t = (TABLE_STRUCT)back.tableBuf[0];
+			Assert.Equal(10, t.cell_x);
+			Assert.Equal(200, t.cellBuf.Count);
+			Assert.Equal("abc", ReportLib.GetCellStruct(t, 1, 2).text);
+			Assert.Equal(2, ReportLib.GetCellStruct(t, 1, 2).format.cType);
+			Assert.Equal(5, ReportLib.GetCellStruct(t, 1, 2).format.cDateTime);
+			Assert.Equal(1, ReportLib.GetCellStruct(t, 0, 0).cGroup);
+			Assert.Equal(1, ReportLib.GetCellStruct(t, 0, 0).nGroupX);
+			Assert.Equal(2, ReportLib.GetCellStruct(t, 1, 1).cGroup);
+			DRAW_OBJECT_TEXT textBack = (DRAW_OBJECT_TEXT)((DRAW_ONE_OBJECT)back.header.blockObject[0]).p;
+			Assert.Equal("Title", textBack.text);
+			Assert.Equal(Color.Red.ToArgb(), textBack.color.ToArgb());
+			Assert.Equal(9.5f, textBack.fontSize);
+		}
+
+		[Fact]
+		public void UndoKeepsTwentyEntriesAndRedoGoesBack()
+		{
+			FormReportChild form = NewReport();
+			for (int i = 0; i < 25; i++)
+			{
+				ReportEditorUndo.UndoSave(form, "e" + i);
+				Cell(form, 0, 0, 0).text = i.ToString();
+			}
+			Assert.Equal(20, form.undoList.Count);
+			string title = "";
+			Assert.True(ReportEditorUndo.IsPossibleEditUndo(form, ref title));
+			Assert.Equal("Undo [e24]", title);
+			Assert.False(ReportEditorUndo.IsPossibleEditRedo(form, ref title));
+			Assert.Equal("Redo", title);
+
+			ReportEditorUndo.menuItemEditUndo_Click(form);
+			Assert.Equal("23", Cell(form, 0, 0, 0).text);
+			Assert.Same(form.reportEdit, form.GetReportStruct());
+			Assert.True(ReportEditorUndo.IsPossibleEditRedo(form, ref title));
+			Assert.Equal("Redo [e24]", title);
+			ReportEditorUndo.menuItemEditRedo_Click(form);
+			Assert.Equal("24", Cell(form, 0, 0, 0).text);
+
+			for (int i = 0; i < 20; i++) ReportEditorUndo.menuItemEditUndo_Click(form);
+			Assert.Equal("4", Cell(form, 0, 0, 0).text);
+			Assert.False(ReportEditorUndo.IsPossibleEditUndo(form, ref title));
+			Assert.Equal("Undo", title);
+		}
+
+		[Fact]
+		public void CopyOfAMergedCellPastesTheWholeGroupRebased()
+		{
+			FormReportChild form = NewReport();
+			Cell(form, 0, 2, 2).text = "g";
+			Cell(form, 0, 5, 5).width = 50;
+			Select(form, 2, 2, 3, 3);
+			ReportGroup.CellGroup(form);
+
+			Select(form, 2, 2, 2, 2);
+			ReportCopyPaste.OnEditCopy(form);
+			Assert.True(ReportCopyPaste.IsPasteEnable());
+			Select(form, 5, 5, 5, 5);
+			ReportCopyPaste.OnEditPaste(form);
+
+			CELL_STRUCT start = Cell(form, 0, 5, 5);
+			Assert.Equal("g", start.text);
+			Assert.Equal(1, start.cGroup);
+			Assert.Equal(6, start.nGroupX);
+			Assert.Equal(6, start.nGroupY);
+			Assert.Equal(50, start.width);
+			Assert.Equal(5, start.x);
+			Assert.Equal(2, Cell(form, 0, 6, 6).cGroup);
+			Assert.Equal(5, Cell(form, 0, 6, 6).nGroupX);
+			Assert.Equal(2, form.undoList.Count);
+		}
+
+		[Fact]
+		public void PasteAsNewTableInsertsTheBlockBeforeTheCursorTable()
+		{
+			FormReportChild form = NewReport();
+			Cell(form, 0, 0, 1).text = "a";
+			Cell(form, 0, 1, 1).text = "b";
+			Select(form, 0, 1, 1, 1);
+			ReportCopyPaste.OnEditCopy(form);
+			Select(form, 3, 3, 3, 3);
+			ReportCopyPaste.OnEditPasteNewTable(form);
+
+			REPORT_STRUCT r = form.GetReportStruct();
+			Assert.Equal(2, r.TableCount);
+			TABLE_STRUCT t = (TABLE_STRUCT)r.tableBuf[0];
+			Assert.Equal(2, t.cell_x);
+			Assert.Equal(1, t.cell_y);
+			Assert.Equal("a", ReportLib.GetCellStruct(t, 0, 0).text);
+			Assert.Equal("b", ReportLib.GetCellStruct(t, 1, 0).text);
+			Assert.Equal(0, ReportLib.GetCellStruct(t, 1, 0).y);
+			Assert.Equal(10, ((TABLE_STRUCT)r.tableBuf[1]).cell_x);
+			Assert.Equal(0, r.cursor_x1);
+			Assert.Equal(0, r.cursor_table);
+		}
+
+		[Fact]
+		public void DeleteReplacesTheClipboardWithItsEmptyBlock()
+		{
+			FormReportChild form = NewReport();
+			Cell(form, 0, 4, 4).text = "4,4";
+			Cell(form, 0, 5, 4).text = "5,4";
+			for (int x = 0; x < 3; x++) Cell(form, 0, x, 5).text = "d";
+			Select(form, 4, 4, 5, 4);
+			ReportCopyPaste.OnEditCopy(form);
+			Select(form, 2, 5, 0, 5);
+			ReportCopyPaste.OnEditDel(form);
+			Assert.Equal("", Cell(form, 0, 1, 5).text);
+
+			Cell(form, 0, 0, 4).text = "x";
+			Cell(form, 0, 2, 4).text = "x";
+			Cell(form, 0, 3, 4).text = "keep";
+			Select(form, 0, 4, 0, 4);
+			ReportCopyPaste.OnEditPaste(form);
+			Assert.Equal("", Cell(form, 0, 0, 4).text);
+			Assert.Equal("", Cell(form, 0, 2, 4).text);
+			Assert.Equal("keep", Cell(form, 0, 3, 4).text);
+		}
+
+		[Fact]
+		public void MergeAndUnmergeSetTheGroupCellsAndUndoBringsThemBack()
+		{
+			FormReportChild form = NewReport();
+			Select(form, 1, 1, 1, 1);
+			ReportGroup.CellGroup(form);
+			Assert.Empty(form.undoList);
+
+			Select(form, 2, 3, 1, 1);
+			ReportGroup.CellGroup(form);
+			Assert.Equal(1, Cell(form, 0, 1, 1).cGroup);
+			Assert.Equal(2, Cell(form, 0, 1, 1).nGroupX);
+			Assert.Equal(3, Cell(form, 0, 1, 1).nGroupY);
+			Assert.Equal(2, Cell(form, 0, 2, 3).cGroup);
+			Assert.Equal(1, Cell(form, 0, 2, 3).nGroupX);
+			Assert.Equal(0, Cell(form, 0, 3, 3).cGroup);
+
+			ReportGroup.CellUnGroup(form);
+			Assert.Equal(0, Cell(form, 0, 1, 1).cGroup);
+			Assert.Equal(0, Cell(form, 0, 2, 3).cGroup);
+			ReportEditorUndo.menuItemEditUndo_Click(form);
+			Assert.Equal(1, Cell(form, 0, 1, 1).cGroup);
+			Assert.Equal(2, Cell(form, 0, 1, 2).cGroup);
+		}
+	}
+}
