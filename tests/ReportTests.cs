@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using ReportBasicLib;
 using ReportModule;
 using Xunit;
@@ -195,6 +197,83 @@ namespace Tests
 			ReportEditorUndo.menuItemEditUndo_Click(form);
 			Assert.Equal(1, Cell(form, 0, 1, 1).cGroup);
 			Assert.Equal(2, Cell(form, 0, 1, 2).cGroup);
+		}
+	
+		static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+		}
+
+		static void Call(object o, string name, params object[] args)
+		{
+			o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+		}
+
+		[Fact]
+		public void CellFormatGoesToEverySelectedCellWithAnUndoEntry()
+		{
+			FormReportChild form = NewReport();
+			DISPLAY_FORMAT_STRUCT f = new DISPLAY_FORMAT_STRUCT();
+			f.cType = 2;
+			f.cDateTime = 7;
+			f.bWeekAdd = 1;
+			Cell(form, 0, 1, 1).format = f;
+			Select(form, 1, 1, 3, 2);
+			FormDialogConfigCellFormat dlg = new FormDialogConfigCellFormat();
+			dlg.SetItem(form);
+			Assert.True(((RadioButton)Field(dlg, "radioButtonFormat2")).Checked);
+			((ListBox)Field(dlg, "m_list")).SelectedIndex = 9;
+			dlg.GetItem(form);
+
+			Assert.Single(form.undoList);
+			for (int y = 1; y <= 2; y++)
+				for (int x = 1; x <= 3; x++)
+				{
+					Assert.Equal(2, Cell(form, 0, x, y).format.cType);
+					Assert.Equal(9, Cell(form, 0, x, y).format.cDateTime);
+					Assert.Equal(1, Cell(form, 0, x, y).format.bWeekAdd);
+				}
+			Assert.Equal(0, Cell(form, 0, 4, 1).format.cType);
+		}
+
+		[Fact]
+		public void HeaderEditorPutsItsLineAndTextIntoTheReportHeader()
+		{
+			REPORT_STRUCT r = NewReport().GetReportStruct();
+			FormHeaderEditor he = new FormHeaderEditor(r, 0);
+			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Field(he, "toolBarButtonToolLine")));
+			Call(he, "panelEditor_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+			Call(he, "panelEditor_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 100, 20, 0));
+			Call(he, "panelEditor_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 100, 20, 0));
+			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Field(he, "toolBarButtonToolText")));
+			Call(he, "panelEditor_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
+
+			Assert.Empty(r.footer.blockObject);
+			Assert.Equal(2, r.header.blockObject.Count);
+			DRAW_OBJECT_LINE line = (DRAW_OBJECT_LINE)((DRAW_ONE_OBJECT)r.header.blockObject[0]).p;
+			Assert.Equal(10, line.x1);
+			Assert.Equal(100, line.x2);
+			Assert.Equal(20, line.y2);
+			DRAW_ONE_OBJECT text = (DRAW_ONE_OBJECT)r.header.blockObject[1];
+			Assert.Equal(EnumDrawType.DRAW_TYPE_TEXT, text.type);
+			Assert.Equal(150, ((DRAW_OBJECT_TEXT)text.p).x2);
+		}
+
+		[Fact]
+		public void PrintTimeOkStoresTheTimeWithTheDayFittedToTheMonth()
+		{
+			FormDialogConfigPrintTime dlg = new FormDialogConfigPrintTime();
+			((NumericUpDown)Field(dlg, "numericUpDownYear")).Value = 2023;
+			((NumericUpDown)Field(dlg, "numericUpDownMonth")).Value = 2;
+			((NumericUpDown)Field(dlg, "numericUpDownDay")).Value = 31;
+			((NumericUpDown)Field(dlg, "numericUpDownHour")).Value = 7;
+			Call(dlg, "buttonOK_Click", null, EventArgs.Empty);
+			Assert.Equal(DialogResult.OK, dlg.DialogResult);
+			Assert.Equal(new DateTime(2023, 2, 28, 7, 0, 0), ReportConfig.tHandReportTime);
+
+			FormDialogConfigPrintTime again = new FormDialogConfigPrintTime();
+			Call(again, "FormDialogConfigPrintTime_Load", null, EventArgs.Empty);
+			Assert.Equal(28, ((NumericUpDown)Field(again, "numericUpDownDay")).Value);
 		}
 	}
 }

@@ -331,11 +331,23 @@ namespace ReportModule
         {
         }
 
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            // The fields are checked one by one, so year 0 and a day past the month's end are
+            // brought into range here.
+            int year = Math.Max(1, (int)this.numericUpDownYear.Value);
+            int month = (int)this.numericUpDownMonth.Value;
+            int day = Math.Min((int)this.numericUpDownDay.Value, DateTime.DaysInMonth(year, month));
+            ReportConfig.tHandReportTime = new DateTime(year, month, day, (int)this.numericUpDownHour.Value, 0, 0);
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
         private void FormDialogConfigPrintTime_Load(object sender, EventArgs e)
         {
             // Each DateTime part fits its control's range (year up to 9999, month 1-12, day 1-31,
-            // hour 0-23), so these assignments stay in bounds. The ranges are checked per field,
-            // so day 31 is accepted with any month.
+            // hour 0-23), so these assignments stay in bounds. The ranges are checked per field;
+            // buttonOK_Click fits the day to the month.
             this.numericUpDownYear.Value = (Decimal)ReportConfig.tHandReportTime.Year;
             this.numericUpDownMonth.Value = (Decimal)ReportConfig.tHandReportTime.Month;
             this.numericUpDownDay.Value = (Decimal)ReportConfig.tHandReportTime.Day;

@@ -37,6 +37,11 @@ namespace ReportModule
 		private System.Windows.Forms.ToolStripMenuItem menuItemCell;
 		private System.Windows.Forms.ToolStripMenuItem menuItemCellGroup;
 		private System.Windows.Forms.ToolStripMenuItem menuItemCellUnGroup;
+		private System.Windows.Forms.ToolStripMenuItem menuItemCellFormat;
+		private System.Windows.Forms.ToolStripMenuItem menuItemReport;
+		private System.Windows.Forms.ToolStripMenuItem menuItemReportHeader;
+		private System.Windows.Forms.ToolStripMenuItem menuItemReportFooter;
+		private System.Windows.Forms.ToolStripMenuItem menuItemReportPrintTime;
 		private System.Windows.Forms.StatusBar statusBar1;
 
 		/// <summary>
@@ -73,11 +78,16 @@ namespace ReportModule
 			this.menuItemCell = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemCellGroup = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemCellUnGroup = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemCellFormat = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemReport = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemReportHeader = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemReportFooter = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemReportPrintTime = new System.Windows.Forms.ToolStripMenuItem();
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
 			this.SuspendLayout();
 			// menuStrip1: the window keeps its own menu (not merged into the main window's)
 			this.menuStrip1.AllowMerge = false;
-			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemEdit, this.menuItemCell });
+			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemEdit, this.menuItemCell, this.menuItemReport });
 			this.menuItemEdit.Text = "&Edit";
 			this.menuItemEdit.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.menuItemEditUndo, this.menuItemEditRedo, new System.Windows.Forms.ToolStripSeparator(),
@@ -105,11 +115,23 @@ namespace ReportModule
 			this.menuItemEditDelete.ShortcutKeys = System.Windows.Forms.Keys.Delete;
 			this.menuItemEditDelete.Click += new System.EventHandler(this.menuItemEditDelete_Click);
 			this.menuItemCell.Text = "&Cell";
-			this.menuItemCell.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemCellGroup, this.menuItemCellUnGroup });
+			this.menuItemCell.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.menuItemCellGroup, this.menuItemCellUnGroup, new System.Windows.Forms.ToolStripSeparator(), this.menuItemCellFormat });
 			this.menuItemCellGroup.Text = "&Merge";
 			this.menuItemCellGroup.Click += new System.EventHandler(this.menuItemCellGroup_Click);
 			this.menuItemCellUnGroup.Text = "&Unmerge";
 			this.menuItemCellUnGroup.Click += new System.EventHandler(this.menuItemCellUnGroup_Click);
+			this.menuItemCellFormat.Text = "&Format...";
+			this.menuItemCellFormat.Click += new System.EventHandler(this.menuItemCellFormat_Click);
+			this.menuItemReport.Text = "&Report";
+			this.menuItemReport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+				this.menuItemReportHeader, this.menuItemReportFooter, this.menuItemReportPrintTime });
+			this.menuItemReportHeader.Text = "&Header...";
+			this.menuItemReportHeader.Click += new System.EventHandler(this.menuItemReportHeader_Click);
+			this.menuItemReportFooter.Text = "&Footer...";
+			this.menuItemReportFooter.Click += new System.EventHandler(this.menuItemReportFooter_Click);
+			this.menuItemReportPrintTime.Text = "&Print time...";
+			this.menuItemReportPrintTime.Click += new System.EventHandler(this.menuItemReportPrintTime_Click);
 			// statusBar1: the selected cell
 			this.statusBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			// FormReportChild
@@ -498,6 +520,44 @@ namespace ReportModule
 		private void menuItemCellUnGroup_Click(object sender, System.EventArgs e)
 		{
 			ReportGroup.CellUnGroup(this);
+		}
+
+		private void menuItemCellFormat_Click(object sender, System.EventArgs e)
+		{
+			FormDialogConfigCellFormat dlg = new FormDialogConfigCellFormat();
+			dlg.SetItem(this);
+			if (dlg.ShowDialog(this) == DialogResult.OK)
+				dlg.GetItem(this);
+		}
+
+		/// <summary>
+		/// The header editor changes the report in place, so the undo entry is taken before it
+		/// opens (head_foot 0 header, 1 footer).
+		/// </summary>
+		void EditHeadFoot(sbyte head_foot)
+		{
+			if (Tools.IsLangKorean()) ReportEditorUndo.UndoSave(this, head_foot == 0 ? "머리글 편집" : "바닥글 편집");
+			else if (Tools.IsLangChinese()) ReportEditorUndo.UndoSave(this, head_foot == 0 ? "自定义页眉" : "自定义页脚");
+			else ReportEditorUndo.UndoSave(this, head_foot == 0 ? "Header" : "Footer");
+			new FormHeaderEditor(reportEdit, head_foot).ShowDialog(this);
+			SetChangeFlag();
+			ScrollUpdate();
+			Invalidate();
+		}
+
+		private void menuItemReportHeader_Click(object sender, System.EventArgs e)
+		{
+			EditHeadFoot(0);
+		}
+
+		private void menuItemReportFooter_Click(object sender, System.EventArgs e)
+		{
+			EditHeadFoot(1);
+		}
+
+		private void menuItemReportPrintTime_Click(object sender, System.EventArgs e)
+		{
+			new FormDialogConfigPrintTime().ShowDialog(this);
 		}
 		#endregion
 	}
