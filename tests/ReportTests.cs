@@ -71,6 +71,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void StudioOpensAReportOnceAndFileSaveWritesItsEdits()
+		{
+			string path = Path.Combine(TestProject.Create(), "daily.rptx");
+			new FormReportChild(path).SaveReport();
+			using (Studio.FormMain main = new Studio.FormMain())
+			{
+				main.Show();
+				main.OpenReport(path);
+				FormReportChild child = (FormReportChild)main.ActiveMdiChild;
+				main.OpenReport(path);
+				Assert.Single(main.MdiChildren);
+				Cell(child, 0, 0, 0).text = "saved";
+				((ToolStripMenuItem)main.MainMenuStrip.Items["fileToolStripMenuItem"]).DropDownItems["saveToolStripMenuItem"].PerformClick();
+			}
+			Assert.Equal("saved", Cell(new FormReportChild(path), 0, 0, 0).text);
+		}
+
+		[Fact]
 		public void UndoKeepsTwentyEntriesAndRedoGoesBack()
 		{
 			FormReportChild form = NewReport();

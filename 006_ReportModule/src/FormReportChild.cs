@@ -43,6 +43,7 @@ namespace ReportModule
 		private System.Windows.Forms.ToolStripMenuItem menuItemReportFooter;
 		private System.Windows.Forms.ToolStripMenuItem menuItemReportPrintTime;
 		private System.Windows.Forms.StatusBar statusBar1;
+		private System.Windows.Forms.Panel panelView;
 
 		/// <summary>
 		/// Opens the report in fileName, or a new report of one table when the file does not exist
@@ -84,6 +85,7 @@ namespace ReportModule
 			this.menuItemReportFooter = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemReportPrintTime = new System.Windows.Forms.ToolStripMenuItem();
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
+			this.panelView = new System.Windows.Forms.Panel();
 			this.SuspendLayout();
 			// menuStrip1: the window keeps its own menu (not merged into the main window's)
 			this.menuStrip1.AllowMerge = false;
@@ -134,12 +136,19 @@ namespace ReportModule
 			this.menuItemReportPrintTime.Click += new System.EventHandler(this.menuItemReportPrintTime_Click);
 			// statusBar1: the selected cell
 			this.statusBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
+			// panelView: the paper, scrolled
+			this.panelView.AutoScroll = true;
+			this.panelView.BackColor = System.Drawing.Color.DarkGray;
+			this.panelView.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panelView.Paint += new System.Windows.Forms.PaintEventHandler(this.panelView_Paint);
+			this.panelView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelView_MouseDown);
+			this.panelView.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelView_MouseMove);
+			this.panelView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelView_MouseUp);
 			// FormReportChild
-			this.AutoScroll = true;
 			this.ClientSize = new System.Drawing.Size(760, 520);
+			this.Controls.Add(this.panelView);
 			this.Controls.Add(this.statusBar1);
 			this.Controls.Add(this.menuStrip1);
-			this.DoubleBuffered = true;
 			this.MainMenuStrip = this.menuStrip1;
 			this.Name = "FormReportChild";
 			this.ResumeLayout(false);
@@ -220,8 +229,15 @@ namespace ReportModule
 
 		public void ScrollUpdate()
 		{
-			AutoScrollMinSize = new Size(ReportPrint.GetMaxTableWidth(reportEdit) + MARGIN * 2,
-				TableTop(reportEdit, reportEdit.TableCount) + reportEdit.footer.height + MARGIN * 2 + statusBar1.Height);
+			panelView.AutoScrollMinSize = new Size(ReportPrint.GetMaxTableWidth(reportEdit) + MARGIN * 2,
+				TableTop(reportEdit, reportEdit.TableCount) + reportEdit.footer.height + MARGIN);
+		}
+
+		/// <summary>The editors call the form's Invalidate; the paper is the panel's.</summary>
+		protected override void OnInvalidated(InvalidateEventArgs e)
+		{
+			base.OnInvalidated(e);
+			panelView.Invalidate();
 		}
 
 		#region 표 배치
@@ -246,7 +262,7 @@ namespace ReportModule
 		/// <summary>The paper y of table t (t == TableCount gives the end of the last table).</summary>
 		int TableTop(REPORT_STRUCT report, int t)
 		{
-			int top = MARGIN + menuStrip1.Height + report.header.height + GAP;
+			int top = MARGIN + report.header.height + GAP;
 			for (int i = 0; i < t; i++)
 			{
 				TABLE_STRUCT table = (TABLE_STRUCT)report.tableBuf[i];
@@ -277,15 +293,14 @@ namespace ReportModule
 		#endregion
 
 		#region 그리기
-		protected override void OnPaint(PaintEventArgs e)
+		private void panelView_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
 			REPORT_STRUCT r = reportEdit;
-			g.Clear(Color.DarkGray);
-			g.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
+			g.TranslateTransform(panelView.AutoScrollPosition.X, panelView.AutoScrollPosition.Y);
 
 			int width = ReportPrint.GetMaxTableWidth(r);
-			int paperTop = MARGIN + menuStrip1.Height;
+			int paperTop = MARGIN;
 			int footTop = TableTop(r, r.TableCount);
 			g.FillRectangle(new SolidBrush(r.lColorPaper), MARGIN, paperTop, width, footTop + r.footer.height - paperTop);
 			DrawHeadFoot(g, r.header, paperTop, width);
@@ -336,6 +351,7 @@ namespace ReportModule
 			StringFormat fmt = new StringFormat();
 			fmt.LineAlignment = StringAlignment.Center;
 			fmt.Trimming = StringTrimming.Character;
+			fmt.FormatFlags = StringFormatFlags.NoWrap;
 
 			for (int y = 0; y < table.cell_y; y++)
 			{
@@ -376,12 +392,11 @@ namespace ReportModule
 		#region 마우스, 키보드
 		Point PaperPoint(Point pt)
 		{
-			return new Point(pt.X - AutoScrollPosition.X, pt.Y - AutoScrollPosition.Y);
+			return new Point(pt.X - panelView.AutoScrollPosition.X, pt.Y - panelView.AutoScrollPosition.Y);
 		}
 
-		protected override void OnMouseDown(MouseEventArgs e)
+		private void panelView_MouseDown(object sender, MouseEventArgs e)
 		{
-			base.OnMouseDown(e);
 			int t, x, y;
 			if (e.Button != MouseButtons.Left || HitCell(PaperPoint(e.Location), out t, out x, out y) == false) return;
 			REPORT_STRUCT r = reportEdit;
@@ -413,9 +428,8 @@ namespace ReportModule
 			DrawCellInfo(r);
 		}
 
-		protected override void OnMouseMove(MouseEventArgs e)
+		private void panelView_MouseMove(object sender, MouseEventArgs e)
 		{
-			base.OnMouseMove(e);
 			int t, x, y;
 			if (bSelecting == false || HitCell(PaperPoint(e.Location), out t, out x, out y) == false) return;
 			REPORT_STRUCT r = reportEdit;
@@ -426,9 +440,8 @@ namespace ReportModule
 			DrawCellInfo(r);
 		}
 
-		protected override void OnMouseUp(MouseEventArgs e)
+		private void panelView_MouseUp(object sender, MouseEventArgs e)
 		{
-			base.OnMouseUp(e);
 			bSelecting = false;
 		}
 

@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using AutoLibLocal;
 using GraphicModule;
+using ReportModule;
 
 namespace Studio
 {
@@ -55,6 +56,34 @@ namespace Studio
 			frame.Activate();
 		}
 
+		/// <summary>Opens a .rptx report in a report editor window, or brings it forward when it is open.</summary>
+		public void OpenReport(string path)
+		{
+			path = Path.GetFullPath(path);
+			foreach (Form f in MdiChildren)
+			{
+				FormReportChild open = f as FormReportChild;
+				if (open != null && String.Compare(open.FileName, path, true) == 0)
+				{
+					open.Activate();
+					return;
+				}
+			}
+			FormReportChild child;
+			try
+			{
+				child = new FormReportChild(path);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, "Cannot open the report: " + path + "\n" + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			child.MdiParent = this;
+			child.Show();
+			child.Activate();
+		}
+
 		private void openToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			using (OpenFileDialog dlg = new OpenFileDialog())
@@ -65,12 +94,26 @@ namespace Studio
 				string ext = Path.GetExtension(dlg.FileName);
 				if (String.Compare(ext, ".modx", true) == 0)
 					OpenModule(dlg.FileName);
-				// A .rptx goes to OpenReport(path), the report editor's, once it joins.
+				else if (String.Compare(ext, ".rptx", true) == 0)
+					OpenReport(dlg.FileName);
 			}
 		}
 
 		private void saveToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			FormReportChild report = ActiveMdiChild as FormReportChild;
+			if (report != null)
+			{
+				try
+				{
+					report.SaveReport();
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+				return;
+			}
 			FormEditGraphicFrame frame = ActiveMdiChild as FormEditGraphicFrame;
 			if (frame == null) return;
 			try
