@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace ReportBasicLib
 {
@@ -9,11 +10,17 @@ namespace ReportBasicLib
 	[Serializable]
 	public struct DISPLAY_FORMAT_STRUCT
 	{
+		[DefaultValue(typeof(sbyte), "0")]
 		public sbyte cType;
+		[DefaultValue(typeof(sbyte), "0")]
 		public sbyte cUnderPoint;
+		[DefaultValue(typeof(sbyte), "0")]
 		public sbyte bThousandComma;
+		[DefaultValue(typeof(sbyte), "0")]
 		public sbyte bWeekAdd;
+		[DefaultValue(typeof(sbyte), "0")]
 		public sbyte cDateTime;
+		[DefaultValue(typeof(sbyte), "0")]
 		public sbyte cTimeCount;
 	}
 }
