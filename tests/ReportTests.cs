@@ -293,5 +293,119 @@ namespace Tests
 			Call(again, "FormDialogConfigPrintTime_Load", null, EventArgs.Empty);
 			Assert.Equal(28, ((NumericUpDown)Field(again, "numericUpDownDay")).Value);
 		}
+	
+		static string RoundTrip<T>(string text) where T : OBJECT_PUBLIC, new()
+		{
+			T obj = new T();
+			ReportLib.ObjectStringToStruct(ref obj, text);
+			string back = "";
+			ReportLib.ObjectStructToString(ref back, obj);
+			return back;
+		}
+
+		[Fact]
+		public void CommandTextOfEveryKindReadsBackTheSame()
+		{
+			string[] texts = {
+				RoundTrip<OBJECT_AI_CURR>("=AI_CURR,FT101"), RoundTrip<OBJECT_AI_ONE_DATA>("=DI_SUM,FT101,1,24,0"),
+				RoundTrip<OBJECT_AI_MULTI_DATA>("=AI_POLAR,FT101,0,60,10"), RoundTrip<OBJECT_ALARM>("=DI_ALARM,LS1,2,1,0,2"),
+				RoundTrip<OBJECT_AI_MIN_LIST>("=AI_MIN_LIST,FT101,5,12"), RoundTrip<OBJECT_MOMENT_DATA>("=DI_MOMENT_TIME,LS1,2,1,0,23"),
+				RoundTrip<OBJECT_AI_MAX_SUM>("=AI_MAX_SUM,FT101,3,1,0,2"), RoundTrip<OBJECT_DI_CURR>("=DI_CURR,LS1"),
+				RoundTrip<OBJECT_DI_ONE_DATA>("=DI_LATEST,LS1,1,0,0"), RoundTrip<OBJECT_DI_MULTI_DATA>("=DI_DAY_DATA,LS1,2,30,0"),
+				RoundTrip<OBJECT_DI_ONOFF_LIST>("=DI_ONOFF_LIST,LS1,2,1,0,1,2,-1,1"), RoundTrip<OBJECT_DI_ONOFF_LIST_SUM>("=DI_ONOFF_DURATION,LS1,1,8,0,0"),
+				RoundTrip<OBJECT_ETC_MULTI_COUNT>("=ETC_MULTI_COUNT,0,60,0"), RoundTrip<OBJECT_ETC_MIN_LIST>("=ETC_MIN_LIST,15,96"),
+				RoundTrip<OBJECT_ETC_DATABASE>("=ETC_DATABASE,plant,\"SELECT a, \"\"b\"\" FROM t\""), RoundTrip<OBJECT_ETC_STRING_VAR>("=ETC_STRING_VAR,OPERATOR") };
+			Assert.Equal(new string[] {
+				"=AI_CURR,FT101", "=DI_SUM,FT101,1,24,0", "=AI_POLAR,FT101,0,60,10", "=DI_ALARM,LS1,2,1,0,2",
+				"=AI_MIN_LIST,FT101,5,12", "=DI_MOMENT_TIME,LS1,2,1,0,23", "=AI_MAX_SUM,FT101,3,1,0,2", "=DI_CURR,LS1",
+				"=DI_LATEST,LS1,1,0,0", "=DI_DAY_DATA,LS1,2,30,0", "=DI_ONOFF_LIST,LS1,2,1,0,1,2,-1,1",
+				"=DI_ONOFF_DURATION,LS1,1,8,0,0", "=ETC_MULTI_COUNT,0,60,0", "=ETC_MIN_LIST,15,96",
+				"=ETC_DATABASE,plant,\"SELECT a, \"\"b\"\" FROM t\"", "=ETC_STRING_VAR,OPERATOR" }, texts);
+
+			OBJECT_ETC_DATABASE db = new OBJECT_ETC_DATABASE();
+			ReportLib.ObjectStringToStruct(ref db, "=etc_database,plant,\"SELECT a, \"\"b\"\" FROM t\"");
+			Assert.Equal(EnumCommand.ETC_DATABASE, db.command);
+			Assert.Equal("SELECT a, \"b\" FROM t", db.sQuery);
+			OBJECT_DI_ONOFF_LIST list = new OBJECT_DI_ONOFF_LIST();
+			ReportLib.ObjectStringToStruct(ref list, "=DI_ONOFF_LIST,LS1,2,1,0,1,2,-1,1");
+			Assert.Equal(-1, list.field_view);
+			Assert.Equal(1, list.time.nFrom);
+			Assert.Equal(EnumCommand.NONE, ReportLib.ChangeCommandStringToId("5"));
+		}
+
+		/// <summary>Acts on the first shown form of type T from a timer, so a modal dialog gets closed.</summary>
+		static void WhenShown<T>(Action<T> act) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f is T && f.Visible)
+					{
+						timer.Stop();
+						act((T)f);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void CommandCellPropertiesOkRewritesTheTextWithUndoAndCancelLeavesIt()
+		{
+			FormReportChild form = NewReport();
+			Cell(form, 0, 2, 3).text = "=AI_AVG,FT101,1,24,0";
+			Select(form, 2, 3, 2, 3);
+			WhenShown<PropertySheetPublic>(sheet =>
+			{
+				sheet.Controls.Find("textBoxTag", true)[0].Text = "FT102";
+				((NumericUpDown)sheet.Controls.Find("numericUpDownFrom", true)[0]).Value = 48;
+				sheet.DialogResult = DialogResult.OK;
+			});
+			ReportEditorProperty.ChangeProperty(form);
+			Assert.Equal("=AI_AVG,FT102,1,48,0", Cell(form, 0, 2, 3).text);
+			string title = "";
+			ReportEditorUndo.IsPossibleEditUndo(form, ref title);
+			Assert.Equal("Undo [Property Change of AI Average]", title);
+
+			WhenShown<PropertySheetPublic>(sheet =>
+			{
+				sheet.Controls.Find("textBoxTag", true)[0].Text = "XX";
+				sheet.DialogResult = DialogResult.Cancel;
+			});
+			ReportEditorProperty.ChangeProperty(form);
+			Assert.Equal("=AI_AVG,FT102,1,48,0", Cell(form, 0, 2, 3).text);
+			Assert.Single(form.undoList);
+		}
+
+		[Fact]
+		public void PlainTextAndUnknownCommandCellsGoToTheTextEditor()
+		{
+			FormReportChild form = NewReport();
+			Cell(form, 0, 0, 0).text = "hello";
+			WhenShown<FormDialogTextEdit>(dlg =>
+			{
+				Assert.Equal("hello", dlg.textBoxCellText.Text);
+				dlg.textBoxCellText.Text = "world";
+				dlg.DialogResult = DialogResult.OK;
+			});
+			ReportEditorProperty.ChangeProperty(form);
+			Assert.Equal("world", Cell(form, 0, 0, 0).text);
+			string title = "";
+			ReportEditorUndo.IsPossibleEditUndo(form, ref title);
+			Assert.Equal("Undo [Change Cell Text]", title);
+
+			Cell(form, 0, 0, 0).text = "=NO_SUCH,1";
+			WhenShown<FormDialogTextEdit>(dlg =>
+			{
+				dlg.textBoxCellText.Text = "=NO_SUCH,2";
+				dlg.DialogResult = DialogResult.OK;
+			});
+			ReportEditorProperty.ChangeProperty(form);
+			Assert.Equal("=NO_SUCH,2", Cell(form, 0, 0, 0).text);
+		}
 	}
 }

@@ -38,6 +38,7 @@ namespace ReportModule
 		private System.Windows.Forms.ToolStripMenuItem menuItemCellGroup;
 		private System.Windows.Forms.ToolStripMenuItem menuItemCellUnGroup;
 		private System.Windows.Forms.ToolStripMenuItem menuItemCellFormat;
+		private System.Windows.Forms.ToolStripMenuItem menuItemCellProperty;
 		private System.Windows.Forms.ToolStripMenuItem menuItemReport;
 		private System.Windows.Forms.ToolStripMenuItem menuItemReportHeader;
 		private System.Windows.Forms.ToolStripMenuItem menuItemReportFooter;
@@ -80,6 +81,7 @@ namespace ReportModule
 			this.menuItemCellGroup = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemCellUnGroup = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemCellFormat = new System.Windows.Forms.ToolStripMenuItem();
+			this.menuItemCellProperty = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemReport = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemReportHeader = new System.Windows.Forms.ToolStripMenuItem();
 			this.menuItemReportFooter = new System.Windows.Forms.ToolStripMenuItem();
@@ -118,13 +120,16 @@ namespace ReportModule
 			this.menuItemEditDelete.Click += new System.EventHandler(this.menuItemEditDelete_Click);
 			this.menuItemCell.Text = "&Cell";
 			this.menuItemCell.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-				this.menuItemCellGroup, this.menuItemCellUnGroup, new System.Windows.Forms.ToolStripSeparator(), this.menuItemCellFormat });
+				this.menuItemCellGroup, this.menuItemCellUnGroup, new System.Windows.Forms.ToolStripSeparator(), this.menuItemCellFormat,
+				this.menuItemCellProperty });
 			this.menuItemCellGroup.Text = "&Merge";
 			this.menuItemCellGroup.Click += new System.EventHandler(this.menuItemCellGroup_Click);
 			this.menuItemCellUnGroup.Text = "&Unmerge";
 			this.menuItemCellUnGroup.Click += new System.EventHandler(this.menuItemCellUnGroup_Click);
 			this.menuItemCellFormat.Text = "&Format...";
 			this.menuItemCellFormat.Click += new System.EventHandler(this.menuItemCellFormat_Click);
+			this.menuItemCellProperty.Text = "&Properties...";
+			this.menuItemCellProperty.Click += new System.EventHandler(this.menuItemCellProperty_Click);
 			this.menuItemReport.Text = "&Report";
 			this.menuItemReport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.menuItemReportHeader, this.menuItemReportFooter, this.menuItemReportPrintTime });
@@ -144,6 +149,7 @@ namespace ReportModule
 			this.panelView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panelView_MouseDown);
 			this.panelView.MouseMove += new System.Windows.Forms.MouseEventHandler(this.panelView_MouseMove);
 			this.panelView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panelView_MouseUp);
+			this.panelView.DoubleClick += new System.EventHandler(this.menuItemCellProperty_Click);
 			// FormReportChild
 			this.ClientSize = new System.Drawing.Size(760, 520);
 			this.Controls.Add(this.panelView);
@@ -541,6 +547,13 @@ namespace ReportModule
 			dlg.SetItem(this);
 			if (dlg.ShowDialog(this) == DialogResult.OK)
 				dlg.GetItem(this);
+		}
+
+		// 셀 속성: 명령 셀은 속성 시트, 그 밖의 셀은 글 편집
+		private void menuItemCellProperty_Click(object sender, System.EventArgs e)
+		{
+			bSelecting = false;
+			ReportEditorProperty.ChangeProperty(this);
 		}
 
 		/// <summary>

@@ -1,0 +1,39 @@
+using System;
+using System.Text;
+using NetTools;
+
+namespace ReportBasicLib
+{
+	/// <summary>
+	/// On/off list: tag, time, field_time, nSort, field_view, bUseFromToTime.
+	/// </summary>
+	public class OBJECT_DI_ONOFF_LIST : OBJECT_PUBLIC
+	{
+		public string tag = "";
+		public OBJECT_TIME time = new OBJECT_TIME();
+		public int field_time;
+		public int nSort;
+		public int field_view;
+		public sbyte bUseFromToTime;
+
+		public override void Read(CommaBlockString cb)
+		{
+			tag = ReadString(cb);
+			time.Read(cb);
+			field_time = ReadInt(cb);
+			nSort = ReadInt(cb);
+			field_view = ReadInt(cb);
+			bUseFromToTime = (sbyte)ReadInt(cb);
+		}
+
+		public override void Write(StringBuilder sb)
+		{
+			Add(sb, tag);
+			time.Write(sb);
+			Add(sb, field_time);
+			Add(sb, nSort);
+			Add(sb, field_view);
+			Add(sb, bUseFromToTime);
+		}
+	}
+}
