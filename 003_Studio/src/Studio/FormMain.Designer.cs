@@ -25,6 +25,8 @@ namespace Studio
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.findInProjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.objectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.configToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.linuxVersionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.windowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -36,6 +38,7 @@ namespace Studio
 			this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.fileToolStripMenuItem,
 			this.editToolStripMenuItem,
+			this.objectToolStripMenuItem,
 			this.configToolStripMenuItem,
 			this.windowToolStripMenuItem});
 			this.menuStrip1.Location = new System.Drawing.Point(0, 0);
@@ -92,6 +95,19 @@ namespace Studio
 			this.findInProjectToolStripMenuItem.Text = "&Find in Project...";
 			this.findInProjectToolStripMenuItem.Click += new System.EventHandler(this.findInProjectToolStripMenuItem_Click);
 			// 
+			// objectToolStripMenuItem
+			// 
+			this.objectToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.propertiesToolStripMenuItem});
+			this.objectToolStripMenuItem.Name = "objectToolStripMenuItem";
+			this.objectToolStripMenuItem.Text = "&Object";
+			// 
+			// propertiesToolStripMenuItem
+			// 
+			this.propertiesToolStripMenuItem.Name = "propertiesToolStripMenuItem";
+			this.propertiesToolStripMenuItem.Text = "&Properties...";
+			this.propertiesToolStripMenuItem.Click += new System.EventHandler(this.propertiesToolStripMenuItem_Click);
+			// 
 			// configToolStripMenuItem
 			// 
 			this.configToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -134,6 +150,8 @@ namespace Studio
 		internal System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem editToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem findInProjectToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem objectToolStripMenuItem;
+		internal System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem configToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem linuxVersionToolStripMenuItem;
 		internal System.Windows.Forms.ToolStripMenuItem windowToolStripMenuItem;
