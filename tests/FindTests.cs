@@ -23,7 +23,7 @@ namespace Tests
 			File.WriteAllText(Path.Combine(dir, "control", "pump.ctlx"), "// pump control\nSetTag(\"PUMP_RUN\", 0)\n", Encoding.UTF8);
 			Directory.CreateDirectory(Path.Combine(dir, "SCHEDULE"));
 			File.WriteAllText(Path.Combine(dir, "SCHEDULE", "daily.lstx"), "08:00,pump_start\n");
-			File.WriteAllText(Path.Combine(dir, "month.rptx"), "<REPORT_STRUCT>\n<title>Pump report</title>\n</REPORT_STRUCT>\n");
+			File.WriteAllText(Path.Combine(dir, "month.rptx"), "<?xml version=\"1.0\"?>\n<REPORT_STRUCT>\n<title>Pump report</title>\n</REPORT_STRUCT>\n");
 			File.WriteAllBytes(Path.Combine(dir, "pump.dat"), new byte[] { (byte)'p', (byte)'u', (byte)'m', (byte)'p', 0, 1 });
 			if (big) File.WriteAllText(Path.Combine(dir, "big.txt"), String.Concat(Enumerable.Repeat("pump\n", 6000)));
 			return dir;
@@ -98,7 +98,7 @@ namespace Tests
 				Assert.Contains("main.modx|Pumps|Name|Pumps", text);
 				Assert.Contains("pump.ctlx||Script|[2] SetTag(\"PUMP_RUN\", 0)", text);
 				Assert.Contains("daily.lstx||Script|[1] 08:00,pump_start", text);
-				Assert.Contains("month.rptx||File|[2] <title>Pump report</title>", text);
+				Assert.Contains("month.rptx||File|[3] <title>Pump report</title>", text);
 				Assert.Contains("pump.dat||File name|pump.dat", text);
 				Assert.DoesNotContain(text, r => r.StartsWith("pump.dat||File|"));
 
@@ -117,7 +117,7 @@ namespace Tests
 				Assert.Equal(2, Find(find, "pump_run", 1).Count);
 				Assert.Empty(Find(find, "pump_run", 1, 1, true));
 				Assert.Equal(new[] { "main.modx|PumpStart|Caption|Start pump", "main.modx|PumpStart|Description|starts pump one",
-						"month.rptx||File|[2] <title>Pump report</title>", "pump.ctlx||File name|pump.ctlx",
+						"month.rptx||File|[3] <title>Pump report</title>", "pump.ctlx||File name|pump.ctlx",
 						"pump.ctlx||Script|[1] // pump control", "pump.dat||File name|pump.dat" },
 					Find(find, "pump", 1, 1, false, true).Select(Row).OrderBy(r => r, StringComparer.Ordinal));
 
@@ -144,6 +144,10 @@ namespace Tests
 				DoubleClick(find, r => r[0] == "pump.ctlx", Find(find, "control", 2));
 				timer.Dispose();
 				Assert.Contains("SetTag(\"PUMP_RUN\", 0)", shown);
+
+				// A report hit opens the report.
+				DoubleClick(find, r => r[0] == "month.rptx", Find(find, "Pump report", 1));
+				Assert.Equal("month.rptx", Path.GetFileName(((ReportModule.FormReportChild)main.ActiveMdiChild).FileName));
 			}
 			finally
 			{
