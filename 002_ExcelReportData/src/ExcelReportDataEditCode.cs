@@ -30,7 +30,7 @@ namespace ExcelReportData
 			if(Tools.IsLangKorean())
 			{
 				label1.Text="데이터 식별자";
-				label2.Text="태그 (DSN: 테이블.컬럼)";
+				label2.Text="태그 / 테이블.컬럼";
 				label3.Text="시간 오프셋 (시)";
 			}
 			foreach(memberConfigStruct member in memberArr)
@@ -84,7 +84,7 @@ namespace ExcelReportData
 			this.label1.Text = "Data identifier";
 			this.label2.Location = new System.Drawing.Point(12, 45);
 			this.label2.Size = new System.Drawing.Size(130, 18);
-			this.label2.Text = "Tag (DSN: table.column)";
+			this.label2.Text = "Tag / table.column";
 			this.label3.Location = new System.Drawing.Point(12, 75);
 			this.label3.Size = new System.Drawing.Size(130, 18);
 			this.label3.Text = "Hour offset";
