@@ -124,6 +124,8 @@ namespace ExcelReportData
 				// Argument {0} (path) is never used by the format, so the directory is fixed.
 				// {1,4:d04} pads the index to four digits, so i=7 gives AutoPrn0007.TXT.
 				targetFileName = string.Format("C:\\ExcelReportTemp\\AutoPrn{1,4:d04}.TXT", BasicRptTool.reportConfig.path, i);
+				// Without drive letters (Mono on Linux) the folder is /ExcelReportTemp.
+				if (System.IO.Path.DirectorySeparatorChar == '/') targetFileName = targetFileName.Substring(2).Replace('\\', '/');
 				if (System.IO.File.Exists(targetFileName) == true) break;
             }
             // No job file exists, so reportConfig is left as it is and bOpenFileExist stays false.
@@ -133,6 +135,7 @@ namespace ExcelReportData
             if (stm == null) return;
             NetTools.CommaBlockString	cRet = new NetTools.CommaBlockString();
             string line = "";
+            BasicRptTool.reportConfig.filename = "";
 
             if (NetTools.Tools.TextGetOneLine(stm, ref line) == true)
             {

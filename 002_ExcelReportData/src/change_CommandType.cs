@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 
 using NetTools;
+using AutoLibLocal;
 
 namespace ExcelReportData
 {
