@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using AutoLibLocal;
@@ -24,7 +25,7 @@ namespace ExcelReportHost
 			}
 			if (args.Length <= a)
 			{
-				Console.Error.WriteLine("usage: ExcelReportHost [-p project] settings|time|help|job|autosave <workbook>|log <stage> [err source description]");
+				Console.Error.WriteLine("usage: ExcelReportHost [-p project] settings|time|help|job|autosave <workbook>|log <stage> [err source description]|fill <sheet.txt>|write <cell> <value>|insert [text]|modify <cell>|change type|time|tag <selection> <sheet.txt>");
 				return 2;
 			}
 			TotalConfig.sDirWorkProject = Path.GetFullPath(project);
@@ -71,11 +72,113 @@ namespace ExcelReportHost
 					root.writeReportStageLog(args[a + 1], err, args.Length > a + 3 ? args[a + 3] : null, args.Length > a + 4 ? args[a + 4] : null);
 					Console.WriteLine(ReportDiagnosticLog.LogDirectory);
 					break;
+				case "fill":
+					if (args.Length <= a + 1) return 2;
+					Console.Write(Join(FillSheet(root, args[a + 1])));
+					break;
+				case "write":
+					if (args.Length <= a + 2) return 2;
+					if (!root.oneDataSaveCongirm())
+					{
+						Console.WriteLine("cancelled");
+						return 1;
+					}
+					Console.WriteLine("written={0}", root.setCellDataValue(args[a + 2], args[a + 1], ""));
+					break;
+				case "insert":
+					Console.WriteLine(root.insertCellInputCommand(args.Length > a + 1 ? args[a + 1] : ""));
+					break;
+				case "modify":
+					if (args.Length <= a + 1) return 2;
+					Console.WriteLine(root.modifyCellInputCommand(args[a + 1]));
+					break;
+				case "change":
+					if (args.Length <= a + 3) return 2;
+					List<List<string>> sheet = ReadSheet(args[a + 3]);
+					ChangeSheet(root, args[a + 1], args[a + 2], sheet);
+					File.WriteAllText(args[a + 3], Join(sheet));
+					Console.Write(Join(sheet));
+					break;
 				default:
 					Console.Error.WriteLine("unknown verb: " + verb);
 					return 2;
 			}
 			return 0;
+		}
+
+		/// <summary>A sheet: one row a line, cells separated by tabs.</summary>
+		static List<List<string>> ReadSheet(string fileName)
+		{
+			List<List<string>> sheet = new List<List<string>>();
+			foreach (string line in File.ReadAllLines(fileName))
+				sheet.Add(new List<string>(line.Split('\t')));
+			return sheet;
+		}
+
+		static string Join(List<List<string>> sheet)
+		{
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			foreach (List<string> row in sheet)
+				sb.Append(string.Join("\t", row.ToArray())).Append('\n');
+			return sb.ToString();
+		}
+
+		static void SetCell(List<List<string>> sheet, int row, int column, string text)
+		{
+			while (sheet.Count <= row) sheet.Add(new List<string>());
+			while (sheet[row].Count <= column) sheet[row].Add("");
+			sheet[row][column] = text;
+		}
+
+		/// <summary>One report run over the sheet; a list command fills the rows and columns from its cell on.</summary>
+		static List<List<string>> FillSheet(ConnectRoot root, string fileName)
+		{
+			List<List<string>> sheet = ReadSheet(fileName);
+			List<List<string>> filled = ReadSheet(fileName);
+			root.beginReportExecution();
+			for (int r = 0; r < sheet.Count; r++)
+			{
+				for (int c = 0; c < sheet[r].Count; c++)
+				{
+					string text = sheet[r][c];
+					uint rows = root.getMultiCellDataRowCount(text);
+					if (rows == 0)
+					{
+						// Text that is no command stays, and so do the cells a list filled.
+						string value = root.getCellDataValue(text, c, r);
+						if (value != text) SetCell(filled, r, c, value);
+						continue;
+					}
+					int columns = root.getMultiCellDataColumnCount();
+					for (int i = 0; i < rows; i++)
+						for (int j = 0; j < columns; j++)
+							SetCell(filled, r + i, c + j, root.getCellDataValue(text, j, i));
+				}
+			}
+			root.endReportExecution();
+			return filled;
+		}
+
+		/// <summary>The change tool of kind (type, time, tag) over every cell of the selection (Excel address).</summary>
+		static void ChangeSheet(ConnectRoot root, string kind, string selection, List<List<string>> sheet)
+		{
+			root.changeInitValiableSetting();
+			int areas = root.changeSelectionCount(selection);
+			for (int k = 0; k < areas; k++)
+			{
+				for (int y = root.changeSelectionGetStart(k, false); y <= root.changeSelectionGetEnd(k, false); y++)
+				{
+					for (int x = root.changeSelectionGetStart(k, true); x <= root.changeSelectionGetEnd(k, true); x++)
+					{
+						if (y - 1 >= sheet.Count || x - 1 >= sheet[y - 1].Count) continue;
+						string text = sheet[y - 1][x - 1];
+						if (kind == "type") text = root.changeCommandType(text);
+						else if (kind == "time") text = root.changeTimeRange(text);
+						else text = root.changeTagSort(text);
+						sheet[y - 1][x - 1] = text;
+					}
+				}
+			}
 		}
 	}
 }
