@@ -72,8 +72,8 @@ namespace ExcelReportData
 			{
 				excelReportConfigFile saved = (excelReportConfigFile)formatter.Deserialize(st);
 				reportConfig.code = saved.code;
-				reportConfig.minListStartDt = saved.minListStartDt;
-				reportConfig.minListEndDt = saved.minListEndDt;
+				reportConfig.minListStartDt = new DateTime(saved.minListStartTicks);
+				reportConfig.minListEndDt = new DateTime(saved.minListEndTicks);
 				memberArr.Clear();
 				memberArr.AddRange(saved.memberArr);
 			}
@@ -90,8 +90,8 @@ namespace ExcelReportData
 
 			excelReportConfigFile saved = new excelReportConfigFile();
 			saved.code = reportConfig.code;
-			saved.minListStartDt = reportConfig.minListStartDt;
-			saved.minListEndDt = reportConfig.minListEndDt;
+			saved.minListStartTicks = reportConfig.minListStartDt.Ticks;
+			saved.minListEndTicks = reportConfig.minListEndDt.Ticks;
 			saved.memberArr = memberArr;
 
 			Stream st = File.Create(fileName);

@@ -8,8 +8,9 @@ namespace ExcelReportData
 	public class excelReportConfigFile
 	{
 		public commandCodeStruct code;
-		public DateTime minListStartDt;
-		public DateTime minListEndDt;
+		// The range is kept in ticks: Mono's SOAP formatter cannot read a DateTime field back.
+		public long minListStartTicks;
+		public long minListEndTicks;
 		public ArrayList memberArr = new ArrayList();
 	}
 }
