@@ -32,7 +32,7 @@ namespace Tests
 		/// Runs go with a form as owner; every window it opens is recorded as "Type|Caption" and
 		/// handed to act, which must close it.
 		/// </summary>
-		static List<string> Run(Action<Form> go, Action<Form> act)
+		internal static List<string> Run(Action<Form> go, Action<Form> act)
 		{
 			List<string> seen = new List<string>();
 			bool pending = false;

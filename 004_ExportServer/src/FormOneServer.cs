@@ -76,6 +76,9 @@ namespace ExportServer
 			// is the address.
 			listViewTag.VirtualListSize = MAX_TAG_MAP_COUNT;
 			listViewTag.RetrieveVirtualItem += new RetrieveVirtualItemEventHandler(listViewTag_RetrieveVirtualItem);
+			// A virtual list keeps no selection made before its handle is complete, so SetStruct's
+			// row 0 is selected again once it is.
+			listViewTag.HandleCreated += delegate { listViewTag.BeginInvoke(new MethodInvoker(delegate { SelectTagIndex(0); })); };
 		}
 
         /// <summary>
@@ -542,6 +545,7 @@ namespace ExportServer
 
 			checkBoxStatusTag.Checked = server.bUseStatusTag;
 			textBoxStatusTag.Enabled = server.bUseStatusTag;
+			buttonStatusTag.Enabled = server.bUseStatusTag;
 			textBoxStatusTag.Text = server.statusTag;
 		}
 
