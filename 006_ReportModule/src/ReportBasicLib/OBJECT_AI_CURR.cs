@@ -1,24 +1,9 @@
-using System;
-using System.Text;
-using NetTools;
-
 namespace ReportBasicLib
 {
 	/// <summary>
 	/// AI current value: tag.
 	/// </summary>
-	public class OBJECT_AI_CURR : OBJECT_PUBLIC
+	public class OBJECT_AI_CURR : OBJECT_TAG
 	{
-		public string tag = "";
-
-		public override void Read(CommaBlockString cb)
-		{
-			tag = ReadString(cb);
-		}
-
-		public override void Write(StringBuilder sb)
-		{
-			Add(sb, tag);
-		}
 	}
 }

@@ -7,10 +7,8 @@ namespace ReportBasicLib
 	/// <summary>
 	/// On/off list: tag, time, field_time, nSort, field_view, bUseFromToTime.
 	/// </summary>
-	public class OBJECT_DI_ONOFF_LIST : OBJECT_PUBLIC
+	public class OBJECT_DI_ONOFF_LIST : OBJECT_TAG_TIME
 	{
-		public string tag = "";
-		public OBJECT_TIME time = new OBJECT_TIME();
 		public int field_time;
 		public int nSort;
 		public int field_view;
@@ -18,8 +16,7 @@ namespace ReportBasicLib
 
 		public override void Read(CommaBlockString cb)
 		{
-			tag = ReadString(cb);
-			time.Read(cb);
+			base.Read(cb);
 			field_time = ReadInt(cb);
 			nSort = ReadInt(cb);
 			field_view = ReadInt(cb);
@@ -28,8 +25,7 @@ namespace ReportBasicLib
 
 		public override void Write(StringBuilder sb)
 		{
-			Add(sb, tag);
-			time.Write(sb);
+			base.Write(sb);
 			Add(sb, field_time);
 			Add(sb, nSort);
 			Add(sb, field_view);

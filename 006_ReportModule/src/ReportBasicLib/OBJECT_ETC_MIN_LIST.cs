@@ -1,27 +1,9 @@
-using System;
-using System.Text;
-using NetTools;
-
 namespace ReportBasicLib
 {
 	/// <summary>
 	/// Times every nMinute minutes, nCount rows: nMinute, nCount.
 	/// </summary>
-	public class OBJECT_ETC_MIN_LIST : OBJECT_PUBLIC
+	public class OBJECT_ETC_MIN_LIST : OBJECT_MIN_LIST
 	{
-		public int nMinute = 1;
-		public int nCount = 60;
-
-		public override void Read(CommaBlockString cb)
-		{
-			nMinute = ReadInt(cb);
-			nCount = ReadInt(cb);
-		}
-
-		public override void Write(StringBuilder sb)
-		{
-			Add(sb, nMinute);
-			Add(sb, nCount);
-		}
 	}
 }
