@@ -5,7 +5,8 @@ using ReportBasicLib;
 namespace ReportModule
 {
 	/// <summary>
-	/// The AI minute list page: one row every nMinute minutes, nCount rows.
+	/// The minute list page of the AI and the ETC minute lists: one row every nMinute minutes,
+	/// nCount rows.
 	/// </summary>
 	public class PropertyPageObjectAiMinList : System.Windows.Forms.Form
 	{
@@ -53,13 +54,13 @@ namespace ReportModule
 			this.ResumeLayout(false);
 		}
 
-		public void SetItem(OBJECT_AI_MIN_LIST obj)
+		public void SetItem(OBJECT_MIN_LIST obj)
 		{
 			numericUpDownMinute.Value = Math.Min(Math.Max(obj.nMinute, 1), 1440);
 			numericUpDownCount.Value = Math.Min(Math.Max(obj.nCount, 1), 1440);
 		}
 
-		public void GetItem(OBJECT_AI_MIN_LIST obj)
+		public void GetItem(OBJECT_MIN_LIST obj)
 		{
 			obj.nMinute = (int)numericUpDownMinute.Value;
 			obj.nCount = (int)numericUpDownCount.Value;
