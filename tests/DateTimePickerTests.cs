@@ -1,29 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using GraphicModule;
 using Studio;
 using Studio.Property;
 using Xunit;
+using static Tests.TestForms;
 
 namespace Tests
 {
 	/// <summary>The date/time picker object, its property page and Object > Properties.</summary>
 	public class DateTimePickerTests
 	{
-		static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-		}
-
-		static void Call(object target, string name)
-		{
-			target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { target, EventArgs.Empty });
-		}
-
 		/// <summary>Runs action on the first modal form of type T that opens while run runs.</summary>
 		static void WithModal<T>(Action<T> action, Action run) where T : Form
 		{
@@ -144,18 +133,10 @@ namespace Tests
 			}
 		}
 
-		static string WriteTags(string dir)
-		{
-			Directory.CreateDirectory(Path.Combine(dir, "Tag"));
-			File.WriteAllText(Path.Combine(Path.Combine(dir, "Tag"), "tag.txt"),
-				"AI,TI-100,Temperature,1,0,0,\nST,BATCH_START,Batch start,x\nST,BATCH_END,Batch end,y\n", Encoding.UTF8);
-			return dir;
-		}
-
 		[Fact]
 		public void TagPickerResultLandsInStartTag()
 		{
-			WriteTags(TestProject.Create());
+			TestProject.Create("AI,TI-100,Temperature,1,0,0,\nST,BATCH_START,Batch start,x\nST,BATCH_END,Batch end,y\n", null);
 			using (PropertyPageObjectDateTimePicker page = new PropertyPageObjectDateTimePicker())
 			{
 				page.Show();
@@ -165,8 +146,8 @@ namespace Tests
 					ListView list = Field<ListView>(select, "listViewTag");
 					foreach (ListViewItem item in list.Items) listed.Add(item.Text);
 					list.Items[list.Items.Count - 1].Selected = true;
-					Call(select, "buttonOK_Click");
-				}, delegate { Call(page, "buttonStartTag_Click"); });
+					Call(select, "buttonOK_Click", select, EventArgs.Empty);
+				}, delegate { Call(page, "buttonStartTag_Click", page, EventArgs.Empty); });
 				Assert.Equal(new[] { "BATCH_START", "BATCH_END" }, listed.ToArray());
 				Assert.Equal("BATCH_END", page.GetObjectArgs(null).StartTag);
 			}

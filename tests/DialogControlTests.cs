@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using AutoLib;
 using DialogControl;
@@ -14,16 +12,12 @@ namespace Tests
 	{
 		static void WriteProject(string user)
 		{
-			string dir = TestProject.Create();
-			Directory.CreateDirectory(Path.Combine(dir, "Tag"));
-			Directory.CreateDirectory(Path.Combine(dir, "Config"));
-			File.WriteAllText(Path.Combine(dir, "Tag", "tag.txt"),
+			TestProject.Create(
 				"AI,TI-100,Temperature,21.5,0,0,SP-100\n" +
 				"AO,SP-100,Setpoint,20\n" +
 				"AI,PI-200,Pressure,3.2,2,2,\n" +
 				"AI,LI-300,Level,1,0,1,NOSP\n" +
-				"ST,BATCH,Batch name,B-7\n", Encoding.UTF8);
-			File.WriteAllText(Path.Combine(dir, "Config", "user.txt"), user, Encoding.UTF8);
+				"ST,BATCH,Batch name,B-7\n", user);
 			TagLib.Load();
 			SharedData.userInfo.Load();
 		}

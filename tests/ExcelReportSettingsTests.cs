@@ -3,31 +3,12 @@ using System.IO;
 using System.Windows.Forms;
 using ExcelReportData;
 using Xunit;
+using static Tests.TestForms;
 
 namespace Tests
 {
 	public class ExcelReportSettingsTests
 	{
-		/// <summary>Runs act on the dialog of type T once the modal loop shows it.</summary>
-		static void WhenShown<T>(Action<T> act) where T : Form
-		{
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f is T && f.Visible)
-					{
-						timer.Stop();
-						act((T)f);
-						return;
-					}
-				}
-			};
-			timer.Start();
-		}
-
 		static void Ok(Form form)
 		{
 			((IButtonControl)form.AcceptButton).PerformClick();

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using AutoLib;
 using DialogTag;
@@ -110,9 +108,7 @@ namespace Tests
 		[Fact]
 		public void PickedTagsFillRowsFromTheFirstRow()
 		{
-			string dir = TestProject.Create();
-			Directory.CreateDirectory(Path.Combine(dir, "Tag"));
-			File.WriteAllText(Path.Combine(dir, "Tag", "tag.txt"), "AI,TI-100,T,1,0,2,\nDI,PUMP1,P,0\nST,BATCH,B,x\n", Encoding.UTF8);
+			TestProject.Create("AI,TI-100,T,1,0,2,\nDI,PUMP1,P,0\nST,BATCH,B,x\n", null);
 			using (FormOneServer form = new FormOneServer())
 			{
 				form.SetStruct(Server(7, "OLD"));

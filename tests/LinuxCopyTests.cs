@@ -1,11 +1,11 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using FutureVersion;
 using Studio.Communication;
 using Xunit;
+using static Tests.TestForms;
 
 namespace Tests
 {
@@ -16,18 +16,6 @@ namespace Tests
 	public class LinuxCopyTests
 	{
 		const string Host = "ftp://127.0.0.1";
-
-		static object Call(object target, string name, params object[] args)
-		{
-			MethodInfo m = target.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			try { return m.Invoke(target, args); }
-			catch (TargetInvocationException ex) { throw ex.InnerException; }
-		}
-
-		static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(target);
-		}
 
 		/// <summary>The file's text on the server, or null when the server has no such file.</summary>
 		static string Download(string url)

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using ReportBasicLib;
 using ReportModule;
 using Xunit;
+using static Tests.TestForms;
 
 namespace Tests
 {
@@ -217,16 +217,6 @@ namespace Tests
 			Assert.Equal(2, Cell(form, 0, 1, 2).cGroup);
 		}
 	
-		static object Field(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
-
-		static void Call(object o, string name, params object[] args)
-		{
-			o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-		}
-
 		[Fact]
 		public void CellFormatGoesToEverySelectedCellWithAnUndoEntry()
 		{
@@ -239,8 +229,8 @@ namespace Tests
 			Select(form, 1, 1, 3, 2);
 			FormDialogConfigCellFormat dlg = new FormDialogConfigCellFormat();
 			dlg.SetItem(form);
-			Assert.True(((RadioButton)Field(dlg, "radioButtonFormat2")).Checked);
-			((ListBox)Field(dlg, "m_list")).SelectedIndex = 9;
+			Assert.True(Field<RadioButton>(dlg, "radioButtonFormat2").Checked);
+			Field<ListBox>(dlg, "m_list").SelectedIndex = 9;
 			dlg.GetItem(form);
 
 			Assert.Single(form.undoList);
@@ -259,11 +249,11 @@ namespace Tests
 		{
 			REPORT_STRUCT r = NewReport().GetReportStruct();
 			FormHeaderEditor he = new FormHeaderEditor(r, 0);
-			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Field(he, "toolBarButtonToolLine")));
+			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>(he, "toolBarButtonToolLine")));
 			Call(he, "panelEditor_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
 			Call(he, "panelEditor_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 100, 20, 0));
 			Call(he, "panelEditor_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 100, 20, 0));
-			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs((ToolBarButton)Field(he, "toolBarButtonToolText")));
+			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>(he, "toolBarButtonToolText")));
 			Call(he, "panelEditor_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 50, 30, 0));
 
 			Assert.Empty(r.footer.blockObject);
@@ -281,17 +271,17 @@ namespace Tests
 		public void PrintTimeOkStoresTheTimeWithTheDayFittedToTheMonth()
 		{
 			FormDialogConfigPrintTime dlg = new FormDialogConfigPrintTime();
-			((NumericUpDown)Field(dlg, "numericUpDownYear")).Value = 2023;
-			((NumericUpDown)Field(dlg, "numericUpDownMonth")).Value = 2;
-			((NumericUpDown)Field(dlg, "numericUpDownDay")).Value = 31;
-			((NumericUpDown)Field(dlg, "numericUpDownHour")).Value = 7;
+			Field<NumericUpDown>(dlg, "numericUpDownYear").Value = 2023;
+			Field<NumericUpDown>(dlg, "numericUpDownMonth").Value = 2;
+			Field<NumericUpDown>(dlg, "numericUpDownDay").Value = 31;
+			Field<NumericUpDown>(dlg, "numericUpDownHour").Value = 7;
 			Call(dlg, "buttonOK_Click", null, EventArgs.Empty);
 			Assert.Equal(DialogResult.OK, dlg.DialogResult);
 			Assert.Equal(new DateTime(2023, 2, 28, 7, 0, 0), ReportConfig.tHandReportTime);
 
 			FormDialogConfigPrintTime again = new FormDialogConfigPrintTime();
 			Call(again, "FormDialogConfigPrintTime_Load", null, EventArgs.Empty);
-			Assert.Equal(28, ((NumericUpDown)Field(again, "numericUpDownDay")).Value);
+			Assert.Equal(28, Field<NumericUpDown>(again, "numericUpDownDay").Value);
 		}
 	
 		static string RoundTrip<T>(string text) where T : OBJECT_PUBLIC, new()
@@ -331,26 +321,6 @@ namespace Tests
 			Assert.Equal(-1, list.field_view);
 			Assert.Equal(1, list.time.nFrom);
 			Assert.Equal(EnumCommand.NONE, ReportLib.ChangeCommandStringToId("5"));
-		}
-
-		/// <summary>Acts on the first shown form of type T from a timer, so a modal dialog gets closed.</summary>
-		static void WhenShown<T>(Action<T> act) where T : Form
-		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f is T && f.Visible)
-					{
-						timer.Stop();
-						act((T)f);
-						return;
-					}
-				}
-			};
-			timer.Start();
 		}
 
 		[Fact]

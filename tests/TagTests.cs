@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using AutoLib;
 using DialogTag;
@@ -26,12 +25,7 @@ namespace Tests
 
 		static string WriteProject(string tags, string user)
 		{
-			string dir = TestProject.Create();
-			Directory.CreateDirectory(Path.Combine(dir, "Tag"));
-			Directory.CreateDirectory(Path.Combine(dir, "Config"));
-			File.WriteAllText(Path.Combine(dir, "Tag", "tag.txt"), tags, Encoding.UTF8);
-			if (user != null)
-				File.WriteAllText(Path.Combine(dir, "Config", "user.txt"), user, Encoding.UTF8);
+			string dir = TestProject.Create(tags, user);
 			TagLib.Load();
 			return dir;
 		}
