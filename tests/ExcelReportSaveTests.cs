@@ -116,6 +116,16 @@ namespace Tests
 			using (ExcelReportSaveReservation first = ExcelReportSaveReservation.Acquire(policy, "a.xlsx", report, save))
 			{
 				Assert.Equal(Path.Combine(root, "out", "a.xlsx"), first.Path);
+				// The host in another process, saving into the same folder of its own policy.
+				ExcelReportSavePolicy standard = ExcelReportSavePolicy.CreateDefault();
+				standard.RootDirectory = Path.Combine(root, "home", "ExcelReport");
+				DateTime hour = DateTime.Today.AddHours(DateTime.Now.Hour);
+				using (ExcelReportSaveReservation held = ExcelReportSaveReservation.Acquire(standard, "a.xlsx", hour, save))
+				{
+					string output;
+					Assert.NotEqual(0, ExcelReportSettingsTests.Host(Path.Combine(root, "home"), out output, "-p", root, "autosave", "b.xlsx"));
+					Assert.Equal("", output);
+				}
 				Assert.Throws<IOException>(() => ExcelReportSaveReservation.Acquire(policy, "b.xlsx", report, save));
 			}
 			File.WriteAllText(Path.Combine(root, "out", "a.xlsx"), "");

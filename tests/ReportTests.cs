@@ -146,6 +146,42 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CutMergedGroupPastesAsOneGroupAtTheNewPlace()
+		{
+			FormReportChild form = NewReport();
+			Cell(form, 0, 1, 4).text = "g";
+			Select(form, 1, 4, 2, 5);
+			ReportGroup.CellGroup(form);
+			ReportCopyPaste.OnEditCut(form);
+			Select(form, 3, 7, 3, 7);
+			ReportCopyPaste.OnEditPaste(form);
+
+			CELL_STRUCT start = Cell(form, 0, 3, 7);
+			Assert.Equal("g", start.text);
+			Assert.Equal(4, start.nGroupX);
+			Assert.Equal(8, start.nGroupY);
+			Assert.Equal(3, Cell(form, 0, 4, 8).nGroupX);
+			Assert.Equal(7, Cell(form, 0, 4, 8).nGroupY);
+		}
+
+		[Fact]
+		public void EditShortcutsWorkAfterTheMenuWasOpenedWithNothingToUndo()
+		{
+			FormReportChild form = NewReport();
+			form.Show();
+			ToolStripMenuItem edit = Field<ToolStripMenuItem>(form, "menuItemEdit");
+			edit.ShowDropDown();
+			edit.HideDropDown();
+			Cell(form, 0, 0, 2).text = "a";
+			Select(form, 0, 2, 0, 2);
+			ReportCopyPaste.OnEditDel(form);
+
+			Call(Field<ToolStripMenuItem>(form, "menuItemEditUndo"), "ProcessCmdKey", Message.Create(form.Handle, 0x100, IntPtr.Zero, IntPtr.Zero), Keys.Control | Keys.Z);
+			Assert.Equal("a", Cell(form, 0, 0, 2).text);
+			form.Close();
+		}
+
+		[Fact]
 		public void PasteAsNewTableInsertsTheBlockBeforeTheCursorTable()
 		{
 			FormReportChild form = NewReport();

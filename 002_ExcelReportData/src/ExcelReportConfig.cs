@@ -281,7 +281,6 @@ namespace ExcelReportData
 			// 
 			// button_OK
 			// 
-			this.button_OK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.button_OK, "button_OK");
 			this.button_OK.Name = "button_OK";
 			this.button_OK.Click += new System.EventHandler(this.button_OK_Click);
@@ -796,9 +795,8 @@ namespace ExcelReportData
 		{
 			if (!ValidateAutoSaveBeforeClose())
 			{
-				// Setting DialogResult to None cancels the OK result set on button_OK, so the
-				// dialog stays open for the user to fix the auto-save settings.
-				DialogResult = DialogResult.None;
+				// button_OK carries no DialogResult, so the dialog stays open for the user to fix
+				// the auto-save settings.
 				return;
 			}
 			// Clamp each date's day to the limit for its year and month before closing. For
@@ -808,6 +806,7 @@ namespace ExcelReportData
 			if((int)numericUpDown_sDay.Value>monthlimit)numericUpDown_sDay.Value=monthlimit;
 			monthlimit=NetTools.TimeUtil.getmonthlimit((int)numericUpDown_eYear.Value, (int)numericUpDown_eMonth.Value);
 			if((int)numericUpDown_eDay.Value>monthlimit)numericUpDown_eDay.Value=monthlimit;
+			DialogResult = DialogResult.OK;
 			this.Close();
 		}
 		private bool isDsnNeeded(int index)

@@ -29,8 +29,8 @@ namespace ExcelReportData
 
             string folderPath = System.IO.Path.GetDirectoryName(pathResult.Path);
             Directory.CreateDirectory(folderPath);
-            // FileShare.None makes this the lock: a second save in the same folder throws
-            // IOException while it is held.
+            // FileShare.None and the lock on the first byte make this the lock: a second save in
+            // the same folder, in this process or another, throws IOException while it is held.
             FileStream stream = new FileStream(System.IO.Path.Combine(
                 folderPath,
                 ".autobase-excelreport-save.lock"),
@@ -39,6 +39,7 @@ namespace ExcelReportData
                 FileShare.None);
             try
             {
+                stream.Lock(0, 1);
                 // Resolved again under the lock, so the target check cannot interleave with
                 // another save.
                 ExcelReportSavePathResult result =

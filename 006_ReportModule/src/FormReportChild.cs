@@ -98,6 +98,7 @@ namespace ReportModule
 				this.menuItemEditCut, this.menuItemEditCopy, this.menuItemEditPaste, this.menuItemEditPasteNewTable,
 				this.menuItemEditDelete });
 			this.menuItemEdit.DropDownOpening += new System.EventHandler(this.menuItemEdit_DropDownOpening);
+			this.menuItemEdit.DropDownClosed += new System.EventHandler(this.menuItemEdit_DropDownClosed);
 			this.menuItemEditUndo.Text = "Undo";
 			this.menuItemEditUndo.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z;
 			this.menuItemEditUndo.Click += new System.EventHandler(this.menuItemEditUndo_Click);
@@ -490,6 +491,13 @@ namespace ReportModule
 			menuItemEditRedo.Text = title;
 			menuItemEditPaste.Enabled = ReportCopyPaste.IsPasteEnable();
 			menuItemEditPasteNewTable.Enabled = ReportCopyPaste.IsPasteEnable();
+		}
+
+		// A disabled item ignores its shortcut; each command checks its own state, so the keys stay live.
+		private void menuItemEdit_DropDownClosed(object sender, System.EventArgs e)
+		{
+			menuItemEditUndo.Enabled = menuItemEditRedo.Enabled = true;
+			menuItemEditPaste.Enabled = menuItemEditPasteNewTable.Enabled = true;
 		}
 
 		private void menuItemEditUndo_Click(object sender, System.EventArgs e)

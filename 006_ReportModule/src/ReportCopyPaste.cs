@@ -151,8 +151,11 @@ namespace ReportModule
                 {
                     CELL_STRUCT cell = table.cellBuf[ table.cell_x * i + j] as CELL_STRUCT;
                     // A copy goes to the clipboard before the live cell's text is cleared, so the
-                    // clipboard keeps the text.
-                    blockCopy.Add( Tools.CopyObject( cell));
+                    // clipboard keeps the text; its group coordinates are relative, as in copy.
+                    CELL_STRUCT copy = Tools.CopyObject( cell) as CELL_STRUCT;
+                    copy.nGroupX -= cx;
+                    copy.nGroupY -= cy;
+                    blockCopy.Add( copy);
                     cell.text = "";
                 }
             }
@@ -243,9 +246,12 @@ namespace ReportModule
                 {
                     CELL_STRUCT cell = table.cellBuf[ table.cell_x * i + j] as CELL_STRUCT;
                     // The block replaces the clipboard with copies taken after the text is
-                    // cleared, so a later paste gives empty cells.
+                    // cleared, so a later paste gives empty cells; group coordinates as in copy.
                     cell.text = "";
-                    blockCopy.Add( Tools.CopyObject( cell));
+                    CELL_STRUCT copy = Tools.CopyObject( cell) as CELL_STRUCT;
+                    copy.nGroupX -= cx;
+                    copy.nGroupY -= cy;
+                    blockCopy.Add( copy);
                 }
             }
             nCopyCellX = cx2 - cx + 1;

@@ -5,11 +5,14 @@ using System.Windows.Forms;
 using AutoLibLocal;
 using ExcelReportData;
 
+// The add-in's own version: it ships together with ExcelReportData, so both declare the same one.
+[assembly: System.Reflection.AssemblyVersion("1.0.0.0")]
+
 namespace ExcelReportHost
 {
 	/// <summary>
-	/// ExcelReportHost [-p project folder] verb [arguments]: does what the Excel add-in does
-	/// with ConnectRoot, one add-in call a verb, and prints the answers.
+	/// ExcelReportHost [-p project folder] [-v add-in version] verb [arguments]: does what the
+	/// Excel add-in does with ConnectRoot, one add-in call a verb, and prints the answers.
 	/// </summary>
 	static class Program
 	{
@@ -18,21 +21,21 @@ namespace ExcelReportHost
 		{
 			int a = 0;
 			string project = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("..", Path.Combine("..", Path.Combine("..", Path.Combine("..", Path.Combine("..", "Project"))))));
-			if (args.Length >= 2 && args[0] == "-p")
+			Version version = typeof(Program).Assembly.GetName().Version;
+			for (; args.Length >= a + 2 && (args[a] == "-p" || args[a] == "-v"); a += 2)
 			{
-				project = args[1];
-				a = 2;
+				if (args[a] == "-p") project = args[a + 1];
+				else version = new Version(args[a + 1]);
 			}
 			if (args.Length <= a)
 			{
-				Console.Error.WriteLine("usage: ExcelReportHost [-p project] settings|time|help|job|autosave <workbook>|log <stage> [err source description]|fill <sheet.txt>|write <cell> <value>|insert [text]|modify <cell>|change type|time|tag <selection> <sheet.txt>");
+				Console.Error.WriteLine("usage: ExcelReportHost [-p project] [-v major.minor.build.revision] settings|time|help|job|autosave <workbook>|log <stage> [err source description]|fill <sheet.txt>|write <cell> <value>|insert [text]|modify <cell>|change type|time|tag <selection> <sheet.txt>");
 				return 2;
 			}
 			TotalConfig.sDirWorkProject = Path.GetFullPath(project);
 			Application.EnableVisualStyles();
 
 			ConnectRoot root = new ConnectRoot();
-			Version version = typeof(ConnectRoot).Assembly.GetName().Version;
 			if (!root.getExcelReportVersion(version.Major, version.Minor, version.Build, version.Revision))
 				return 1;
 
@@ -54,11 +57,28 @@ namespace ExcelReportHost
 						Console.WriteLine("no job");
 						return 1;
 					}
-					Console.WriteLine("file={0}", root.readCurrentReportFileName());
+					string file = root.readCurrentReportFileName();
+					bool autoSave = root.isExcelReportAutoSaveExist();
+					Console.WriteLine("file={0}", file);
 					Console.WriteLine("sheet={0}", root.readCurrentReportSheetName());
 					Console.WriteLine("print={0}", root.isExcelReportAutoPrintExist());
-					Console.WriteLine("autosave={0}", root.isExcelReportAutoSaveExist());
+					Console.WriteLine("autosave={0}", autoSave);
 					Console.WriteLine("time={0}", root.GetSelectedDateTime());
+					if (!File.Exists(file))
+					{
+						root.showErrorFileDoesNotExist();
+						return 1;
+					}
+					// The add-in opens the workbook, fills it at the job's time and saves it when asked.
+					string filled = Join(FillSheet(root, file));
+					Console.Write(filled);
+					if (autoSave)
+					{
+						string path = root.GetAutoSaveTargetPath(Path.GetFileName(file));
+						if (path != "") File.WriteAllText(path, filled);
+						root.EndAutoSave();
+						Console.WriteLine("saved=\"" + path + "\"");
+					}
 					break;
 				case "autosave":
 					if (args.Length <= a + 1) return 2;
@@ -170,7 +190,7 @@ namespace ExcelReportHost
 				{
 					for (int x = root.changeSelectionGetStart(k, true); x <= root.changeSelectionGetEnd(k, true); x++)
 					{
-						if (y - 1 >= sheet.Count || x - 1 >= sheet[y - 1].Count) continue;
+						if (y < 1 || x < 1 || y - 1 >= sheet.Count || x - 1 >= sheet[y - 1].Count) continue;
 						string text = sheet[y - 1][x - 1];
 						if (kind == "type") text = root.changeCommandType(text);
 						else if (kind == "time") text = root.changeTimeRange(text);
