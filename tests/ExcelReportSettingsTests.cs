@@ -104,7 +104,6 @@ namespace Tests
 				dlg.numericUpDown_sHour.Value = 5;
 				ExcelReportSavePolicy policy = dlg.GetAutoSavePolicy();
 				policy.RootDirectory = project;
-				ExcelReportSavePreset preset = policy.Preset;
 				policy.Preset = ExcelReportSavePreset.Custom;
 				policy.FolderPattern = "{Bogus}";
 				dlg.SetAutoSavePolicy(policy);
@@ -120,14 +119,14 @@ namespace Tests
 				warning.Tick += delegate
 				{
 					foreach (Form f in Application.OpenForms)
-						if (f != dlg && f.Visible) { warning.Stop(); f.Close(); return; }
+						if (f.Owner == dlg && f.Visible) { warning.Stop(); f.Close(); return; }
 				};
 				warning.Start();
 				bool closing = false;
 				dlg.FormClosing += delegate { closing = true; };
 				Ok(dlg);
 				stayedOpen = !closing;
-				policy.Preset = preset;
+				policy.Preset = ExcelReportSavePreset.Standard;
 				dlg.SetAutoSavePolicy(policy);
 				Ok(dlg);
 			});
