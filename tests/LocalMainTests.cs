@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using AutoLibLocal;
@@ -82,6 +83,12 @@ namespace Tests
 			Assert.Equal(0, n);
 		}
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		static void Drop()
+		{
+			new DuplexInfo();
+		}
+
 		[Fact]
 		public void DuplexInfoReadsTheStateFileThroughTheNativeStandIn()
 		{
@@ -95,6 +102,11 @@ namespace Tests
 				Assert.Equal(0, info.GetDI(EnumDuplexInfo.DuplexStandby));
 				Assert.Equal(42, info.GetDI((EnumDuplexInfo)7));
 				Assert.Equal(0, info.GetDI((EnumDuplexInfo)9));
+				// Another instance collected while this one is in use leaves the library initialised.
+				Drop();
+				GC.Collect();
+				GC.WaitForPendingFinalizers();
+				Assert.Equal(1, info.GetDI(EnumDuplexInfo.DuplexActive));
 			}
 			finally
 			{

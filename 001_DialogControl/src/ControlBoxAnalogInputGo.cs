@@ -74,6 +74,7 @@ namespace DialogControl
                 // Shown modal to owner.
                 ControlBoxAnalogInput analogInput = new ControlBoxAnalogInput(tag);
                 analogInput.ShowDialog(owner);
+                analogInput.Dispose();
             }
         }
     }

@@ -40,6 +40,7 @@ namespace DialogControl
                 ControlBoxStringTag frm = new ControlBoxStringTag(tag);
                 // Modal over owner, so this returns only after the dialog closes.
                 frm.ShowDialog(owner);
+                frm.Dispose();
             }
         }
     }

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace LocalMain
@@ -18,24 +19,32 @@ namespace LocalMain
 
         #endregion
 
+        // The native library is process-wide, so it is initialised by the first instance and
+        // uninitialised when the last one is collected.
+        static readonly object sync = new object();
+        static int instances;
+
         public DuplexInfo()
         {
-            DuplexInfoInit();
+            lock (sync) if (instances++ == 0) DuplexInfoInit();
         }
 
         /// <summary>
         /// Runs on the finalizer thread once collected, so the library stays initialised until
-        /// then.
+        /// the last instance is collected.
         /// </summary>
         ~DuplexInfo()
         {
-            DuplexInfoUnInit();
+            lock (sync) if (--instances == 0) DuplexInfoUnInit();
         }
 
         public int GetDI(EnumDuplexInfo address)
         {
-            // The enum's integer value is passed as the native address.
-            return DuplexInfoGetDI((int)address);
+            // The enum's integer value is passed as the native address; the instance is kept
+            // alive until the read returns, so it is not finalized during the call.
+            int value = DuplexInfoGetDI((int)address);
+            GC.KeepAlive(this);
+            return value;
         }
     }
 
