@@ -383,6 +383,7 @@ namespace ReportModule
 		{
 			Pen pen = new Pen(obj.color, obj.thick);
 			g.DrawLine(pen, obj.x1, obj.y1, obj.x2, obj.y2);
+			pen.Dispose();
 		}
 
 		private void DrawText(Graphics g, DRAW_OBJECT_TEXT obj)
@@ -396,7 +397,11 @@ namespace ReportModule
 			if( obj.align == 0 ) fmt.Alignment = StringAlignment.Near;
 			else if( obj.align == 1 ) fmt.Alignment = StringAlignment.Center;
 			else fmt.Alignment = StringAlignment.Far;
-			g.DrawString(obj.text, font, new SolidBrush(obj.color), rc, fmt);
+			SolidBrush brush = new SolidBrush(obj.color);
+			g.DrawString(obj.text, font, brush, rc, fmt);
+			brush.Dispose();
+			font.Dispose();
+			fmt.Dispose();
 		}
 
 		HEAD_FOOT_STRUCT GetHeadFootStruct()
@@ -480,6 +485,7 @@ namespace ReportModule
 			Rectangle pen = new Rectangle(x-3, y-3, 6, 6);
 			Brush brush = new SolidBrush(Color.FromArgb(200, 0, 0, 255));
 			g.FillRectangle(brush, pen);
+			brush.Dispose();
 		}
 
 		private void XorRect(Graphics g, int x1, int y1, int x2, int y2, EnumPointType point_type, bool line_flag)
@@ -497,6 +503,7 @@ namespace ReportModule
 					g.DrawLine(pen, (int)x2, (int)y2, (int)x1, (int)y2);
 					g.DrawLine(pen, (int)x1, (int)y2, (int)x1, (int)y1);
 				}
+				pen.Dispose();
 			}
 
 			if( point_type == EnumPointType.TWO )
@@ -667,6 +674,7 @@ namespace ReportModule
 			if( obj.type == EnumDrawType.DRAW_TYPE_TEXT )
 			{
 				DRAW_OBJECT_TEXT txt = (DRAW_OBJECT_TEXT)obj.p;
+				font.Dispose();
 				font = new Font(txt.fontName, txt.fontSize, txt.fontStyle);
 			}
 
@@ -675,28 +683,30 @@ namespace ReportModule
 
 		private void ConfigTextFont()
 		{
-			Font f = GetSelectedFont();
-			FontDialog fd = new FontDialog();
-			fd.Font = f;
-
-			// As with colour, a font chosen with no text block selected is discarded.
-			if( fd.ShowDialog() != DialogResult.OK )
-				return;
-
-			if(bSelectFlag==false) return;
-
-			HEAD_FOOT_STRUCT y = GetHeadFootStruct();
-			DRAW_ONE_OBJECT obj = (DRAW_ONE_OBJECT)y.blockObject[nSelectPos];
-
-			if( obj.type == EnumDrawType.DRAW_TYPE_TEXT )
+			using( Font f = GetSelectedFont())
+			using( FontDialog fd = new FontDialog())
 			{
-				DRAW_OBJECT_TEXT txt = (DRAW_OBJECT_TEXT)obj.p;
-				txt.fontName = fd.Font.Name;
-				txt.fontSize = fd.Font.Size;
-				txt.fontStyle = fd.Font.Style;
-			}
+				fd.Font = f;
 
-			panelEditor.Invalidate();
+				// As with colour, a font chosen with no text block selected is discarded.
+				if( fd.ShowDialog() != DialogResult.OK )
+					return;
+
+				if(bSelectFlag==false) return;
+
+				HEAD_FOOT_STRUCT y = GetHeadFootStruct();
+				DRAW_ONE_OBJECT obj = (DRAW_ONE_OBJECT)y.blockObject[nSelectPos];
+
+				if( obj.type == EnumDrawType.DRAW_TYPE_TEXT )
+				{
+					DRAW_OBJECT_TEXT txt = (DRAW_OBJECT_TEXT)obj.p;
+					txt.fontName = fd.Font.Name;
+					txt.fontSize = fd.Font.Size;
+					txt.fontStyle = fd.Font.Style;
+				}
+
+				panelEditor.Invalidate();
+			}
 		}
 
 		#region EventHandler
@@ -1067,6 +1077,7 @@ namespace ReportModule
 					txt.text = dst.textBox.Text;
 					panelEditor.Invalidate();
 				}
+				dst.Dispose();
 			}
 			else if( obj.type == EnumDrawType.DRAW_TYPE_LINE )
 			{
@@ -1079,6 +1090,7 @@ namespace ReportModule
 					l.thick = dsl.nLineThick;
 					panelEditor.Invalidate();
 				}
+				dsl.Dispose();
 			}
 		}
 

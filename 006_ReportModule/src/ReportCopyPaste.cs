@@ -37,9 +37,11 @@ namespace ReportModule
             int x2t = x2;
             int y2t = y2;
 
-            for( int i = y1; i <= y2; i++)
+            // The scan follows the rectangle as it grows, so columns and rows that a moved or
+            // widened corner adds are checked too.
+            for( int i = y1; i <= y2t; i++)
             {
-                for(int j = x1; j <= x2; j++)
+                for(int j = x; j <= x2t; j++)
                 {
                     cell = Tools.CopyObject( table.cellBuf[ table.cell_x * i + j]) as CELL_STRUCT;
                     // A cGroup of 1 widens the far corner to nGroupX/nGroupY; a cGroup of 2 pulls
@@ -65,9 +67,9 @@ namespace ReportModule
                         if(bChange)
                         {
                             // After the near corner moves, the scan restarts so the newly covered
-                            // rows are checked too; j is set one below x1 because the loop
+                            // rows are checked too; j is set one below x because the loop
                             // increments it, and i is set to y, the new top row.
-                            j = x1 - 1;
+                            j = x - 1;
                             i = y;
                         }
                     }

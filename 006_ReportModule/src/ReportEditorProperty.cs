@@ -505,7 +505,7 @@ namespace ReportModule
             pageTime.SetTime(obj.time);
 
             sheet.AddPage(pageObject);
-            sheet.AddPageTagDI(pagetag, obj.tag);
+            sheet.AddPageTagAI(pagetag, obj.tag);
             sheet.AddPage(pageTime);
 
             if (sheet.ShowDialog() == DialogResult.OK)
