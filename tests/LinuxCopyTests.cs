@@ -66,6 +66,9 @@ namespace Tests
 				// The dialog's sequence: check, delete the old copy, make the folder, upload the tree.
 				Assert.True((bool)Call(ftp, "CheckConnection", Host + "/"));
 				Assert.True((bool)Call(ftp, "DirectoryExists", remote));
+				// A target that cannot be reached (nothing listens on port 2) fails with the transfer's own error.
+				WebException down = Assert.Throws<WebException>(() => Call(ftp, "DirectoryExists", Host + ":2//home/ubuntu/AutoBase/Project/T"));
+				Assert.Equal(WebExceptionStatus.ConnectFailure, down.Status);
 				Call(ftp, "DeleteDirectoryRecursive", remote);
 				Assert.False((bool)Call(ftp, "DirectoryExists", remote));
 				Call(ftp, "CreateDirectory", remote);

@@ -447,6 +447,8 @@ namespace FutureVersion
             string ftpRemotePath;
 
             FtpHelper ftpHelper;
+            // The button stays disabled until this copy ends, so DoEvents cannot start a second one.
+            button1.Enabled = false;
             try
             {
                 ftpHelper = new FtpHelper(ftpHost, ftpUser, ftpPass, true);
@@ -469,10 +471,10 @@ namespace FutureVersion
                     ftpHelper.bCopyProtocol = false;
                     //Make Project dir 
                     ftpRemotePath = ftpProjFull;
-                    // An existing remote folder is removed first so the upload lands in a freshly
-                    // created, empty folder. The folder must be recreated before UploadDirectory
-                    // runs.
-                    if (ftpHelper.DirectoryExists(ftpRemotePath))
+                    // With remove-before-copy checked an existing remote folder is removed first, so
+                    // the upload lands in a freshly created, empty folder; otherwise the upload
+                    // overwrites into the folder that is there.
+                    if (checkBoxRemoveProjectBeforeCopy.Checked && ftpHelper.DirectoryExists(ftpRemotePath))
                     {
                         label_ftpStatus.Text = "Deleting existing folder...";
                         // The copy runs on the UI thread, so DoEvents is what lets the status
@@ -483,7 +485,7 @@ namespace FutureVersion
                     }
                     label_ftpStatus.Text = "Creating remote folder...";
                     Application.DoEvents();
-                    ftpHelper.CreateDirectory(ftpRemotePath);
+                    if (!ftpHelper.DirectoryExists(ftpRemotePath)) ftpHelper.CreateDirectory(ftpRemotePath);
 
                     label_ftpStatus.Text = "Uploading folder...";
                     Application.DoEvents();
@@ -517,8 +519,8 @@ namespace FutureVersion
                 //Try to Log In with anonymous
                 try
                 {
-                    // The retry reuses the same remote path and local source as the first attempt;
-                    // only the credentials change.
+                    // The retry uses the same local source and target folder as the first attempt,
+                    // with other credentials.
                     ftpUser = "anonymous";
                     ftpPass = "anonymous@example.com";
 
@@ -527,15 +529,16 @@ namespace FutureVersion
                     Application.DoEvents();
 
                     // The host is read again from the text box, so edits made while DoEvents ran
-                    // take effect in the retry.
+                    // take effect in the retry; the remote path is rebuilt from that same host.
                     ftpHost = ftp_host.Text.Trim();
+                    ftpProjFull = ftpHost + "/" + ftpProjPath;
                     ftpHelper = new FtpHelper(ftpHost, ftpUser, ftpPass, true);
                     ftpHelper.encoding = comboBox_ftpencoding.Text;
                     if (!ftpHelper.CheckConnection(ftpHost + "/"))
                     {
                         label_ftpStatus.ForeColor = Color.Red;
                         label_ftpStatus.Text = "Connection Failed";
-                        MessageBox.Show("Connection Failed");
+                        MessageBox.Show(ex.ToString() + "\n\nConnection Failed");
                         return;
                     }
 
@@ -545,7 +548,7 @@ namespace FutureVersion
                         ftpHelper.bCopyProtocol = false;
                         //Make Project dir 
                         ftpRemotePath = ftpProjFull;
-                        if (ftpHelper.DirectoryExists(ftpRemotePath))
+                        if (checkBoxRemoveProjectBeforeCopy.Checked && ftpHelper.DirectoryExists(ftpRemotePath))
                         {
                             label_ftpStatus.Text = "Deleting existing folder...";
                             Application.DoEvents();
@@ -553,7 +556,7 @@ namespace FutureVersion
                         }
                         label_ftpStatus.Text = "Creating remote folder...";
                         Application.DoEvents();
-                        ftpHelper.CreateDirectory(ftpRemotePath);
+                        if (!ftpHelper.DirectoryExists(ftpRemotePath)) ftpHelper.CreateDirectory(ftpRemotePath);
  
                         label_ftpStatus.Text = "Uploading folder...";
                         Application.DoEvents();
@@ -573,20 +576,24 @@ namespace FutureVersion
                         {
                             label_ftpStatus.ForeColor = Color.Red;
                             label_ftpStatus.Text = wex.Message;
-                            MessageBox.Show(wex.ToString());
+                            MessageBox.Show(ex.ToString() + "\n\n" + wex.ToString());
                             return;
                         }
                     }
 
                     // Reached when the anonymous attempt also fails for a reason other than a
-                    // connect failure. The full exception text is shown.
+                    // connect failure. The full text of both attempts' exceptions is shown.
                     label_ftpStatus.ForeColor = Color.Red;
                     label_ftpStatus.Text = exx.Message;
 
-                    MessageBox.Show(exx.ToString());
+                    MessageBox.Show(ex.ToString() + "\n\n" + exx.ToString());
 
                 }
             
+            }
+            finally
+            {
+                button1.Enabled = true;
             }
         }
 

@@ -91,8 +91,9 @@ namespace FutureVersion
             catch (WebException ex)
             {
                 // Any FTP status other than 550 (file unavailable) is read as "the directory
-                // exists".
+                // exists". A failure with no FTP reply (host unreachable, timeout) goes to the caller.
                 var response = (FtpWebResponse)ex.Response;
+                if (response == null || response.StatusCode == FtpStatusCode.Undefined) throw;
                 return response.StatusCode != FtpStatusCode.ActionNotTakenFileUnavailable;
             }
         }
@@ -136,9 +137,9 @@ namespace FutureVersion
             }
             catch (Exception ex)
             {
-                // Failures are only logged, so a partial delete leaves the remaining entries in
-                // place and the caller is not told.
+                // A failure is logged and passed on, so the caller knows entries may remain.
                 Console.WriteLine("Delete failed: " + ex.Message);
+                throw;
             }
         }
         private List<string> ListFtpDirectory(string folderUrl)

@@ -609,6 +609,7 @@ namespace Studio
                 editor.SetScript(h.File);
                 // The built-in editor is modal, so this window waits until it is closed.
                 editor.ShowDialog();
+                editor.Dispose();
             }
         }
 

@@ -23,6 +23,8 @@ namespace Studio
 			Stream st = File.OpenRead( fileName );                
             System.Runtime.Serialization.Formatters.Soap.SoapFormatter formatter = new 
                 System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
+			// The file lies in a folder every local user can write, so only the settings types are bound.
+			formatter.Binder = new ConfigBinder();
 		
 			try {
 				total = (ConfigTotal)formatter.Deserialize(st) ; 
@@ -42,6 +44,19 @@ namespace Studio
 
             formatter.Serialize(st, total) ; 
 			st.Close();
+		}
+	}
+	/// <summary>
+	/// Admits only the types a saved ConfigTotal names. The formatter asks it for every type the
+	/// file names with its assembly; any other type is refused and Load keeps the defaults.
+	/// </summary>
+	class ConfigBinder : System.Runtime.Serialization.SerializationBinder
+	{
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			if (typeName == typeof(ConfigTotal).FullName) return typeof(ConfigTotal);
+			if (typeName == typeof(Color).FullName) return typeof(Color);
+			throw new System.Runtime.Serialization.SerializationException("Type not allowed in Studio.cfg: " + typeName);
 		}
 	}
 	[Serializable()]
