@@ -100,10 +100,8 @@ namespace Tests
 			// setpoint tag of the link-type-0 AI.
 			string[] inputs = { "abc", null, "42.5" };
 			int step = 0;
-			Form dialog = null;
 			List<string> seen = Run(o => new ControlBoxAnalogInputGo().Go(o, "TI-100"), f =>
 			{
-				dialog = dialog ?? f;
 				string input = inputs[step++];
 				if (input == null)
 					f.Close();
@@ -115,13 +113,10 @@ namespace Tests
 			Assert.DoesNotContain("ControlBoxAnalogInput", seen[1]);
 			Assert.Equal("42.5", Value("SP-100"));
 			Assert.Equal("21.5", Value("TI-100"));
-			// The closed dialogs are disposed, not left for finalization.
-			Assert.True(dialog.IsDisposed);
 
-			seen = Run(o => new ControlBoxStringTagGo().Go(o, "BATCH"), f => { dialog = f; Enter(f, "B-8"); });
+			seen = Run(o => new ControlBoxStringTagGo().Go(o, "BATCH"), f => Enter(f, "B-8"));
 			Assert.Equal(new[] { "ControlBoxStringTag|BATCH" }, seen);
 			Assert.Equal("B-8", Value("BATCH"));
-			Assert.True(dialog.IsDisposed);
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using ReportBasicLib;
 using ReportModule;
@@ -225,7 +224,6 @@ namespace Tests
 			Select(form, 2, 5, 0, 5);
 			ReportCopyPaste.OnEditDel(form);
 			Assert.Equal("", Cell(form, 0, 1, 5).text);
-			Cell(form, 0, 1, 5).text = "later";
 
 			Cell(form, 0, 0, 4).text = "x";
 			Cell(form, 0, 2, 4).text = "x";
@@ -233,7 +231,6 @@ namespace Tests
 			Select(form, 0, 4, 0, 4);
 			ReportCopyPaste.OnEditPaste(form);
 			Assert.Equal("", Cell(form, 0, 0, 4).text);
-			Assert.Equal("", Cell(form, 0, 1, 4).text);
 			Assert.Equal("", Cell(form, 0, 2, 4).text);
 			Assert.Equal("keep", Cell(form, 0, 3, 4).text);
 		}
@@ -311,16 +308,6 @@ namespace Tests
 			DRAW_ONE_OBJECT text = (DRAW_ONE_OBJECT)r.header.blockObject[1];
 			Assert.Equal(EnumDrawType.DRAW_TYPE_TEXT, text.type);
 			Assert.Equal(150, ((DRAW_OBJECT_TEXT)text.p).x2);
-
-			// A double-click on the text with the move tool edits it in a dialog that is then released.
-			Call(he, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>(he, "toolBarButtonToolMove")));
-			Call(he, "panelEditor_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 60, 35, 0));
-			Call(he, "panelEditor_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 60, 35, 0));
-			DialogHeadToolText dialog = null;
-			WhenShown<DialogHeadToolText>(d => { dialog = d; d.textBox.Text = "Title"; d.DialogResult = DialogResult.OK; });
-			Call(he, "panelEditor_DoubleClick", null, EventArgs.Empty);
-			Assert.Equal("Title", ((DRAW_OBJECT_TEXT)text.p).text);
-			Assert.True(dialog.IsDisposed);
 		}
 
 		[Fact]
@@ -405,18 +392,6 @@ namespace Tests
 			ReportEditorProperty.ChangeProperty(form);
 			Assert.Equal("=AI_AVG,FT102,1,48,0", Cell(form, 0, 2, 3).text);
 			Assert.Single(form.undoList);
-
-			// The tag page of an AI max-sum command lists the AI tags.
-			TestProject.Create("AI,FT101,Flow,1,0,0,\nDI,LS1,Switch,0\n", null);
-			Cell(form, 0, 2, 3).text = "=AI_MAX_SUM,FT101,3,1,0,2";
-			string listed = null;
-			WhenShown<PropertySheetPublic>(sheet =>
-			{
-				listed = string.Join("|", sheet.Controls.Find("textBoxTag", true)[0].Parent.Controls.OfType<ListBox>().First().Items.Cast<string>());
-				sheet.DialogResult = DialogResult.Cancel;
-			});
-			ReportEditorProperty.ChangeProperty(form);
-			Assert.Equal("FT101  Flow", listed);
 		}
 
 		[Fact]

@@ -153,6 +153,14 @@ namespace Tests
 				Assert.True(SearchAndRun(main, "Exit"));
 		}
 
+		/// <summary>A serializable type that is not a setting; it notes when a formatter builds one.</summary>
+		[Serializable]
+		public class NotSettings : System.Runtime.Serialization.IDeserializationCallback
+		{
+			public static bool built;
+			public void OnDeserialization(object sender) { built = true; }
+		}
+
 		[Fact]
 		public void SettingsSurviveSaveAndLoad()
 		{
@@ -164,27 +172,11 @@ namespace Tests
 			config.Load();
 			Assert.Equal(37, config.total.nGuideLineUnitX);
 			Assert.Equal(System.Drawing.Color.Red.ToArgb(), config.total.lGuideLineColor.ToArgb());
-			config.total = new ConfigTotal();
-			config.Save();
-		}
 
-		/// <summary>A serializable type that is not a setting; it notes when a formatter builds one.</summary>
-		[Serializable]
-		public class NotSettings : System.Runtime.Serialization.IDeserializationCallback
-		{
-			public static bool built;
-			public void OnDeserialization(object sender) { built = true; }
-		}
-
-		[Fact]
-		public void SettingsFileNamingAnotherTypeIsNotLoaded()
-		{
-			string fileName = Application.CommonAppDataPath + @"\Studio.cfg";
-			File.WriteAllText(fileName, "<SOAP-ENV:Envelope xmlns:SOAP-ENV=\"http://schemas.xmlsoap.org/soap/envelope/\"><SOAP-ENV:Body>" +
+			// A file naming another type is not built and the settings stay.
+			File.WriteAllText(Application.CommonAppDataPath + @"\Studio.cfg", "<SOAP-ENV:Envelope xmlns:SOAP-ENV=\"http://schemas.xmlsoap.org/soap/envelope/\"><SOAP-ENV:Body>" +
 				"<a1:StudioTests_x002B_NotSettings id=\"ref-1\" xmlns:a1=\"http://schemas.microsoft.com/clr/nsassem/Tests/Tests\">" +
 				"</a1:StudioTests_x002B_NotSettings></SOAP-ENV:Body></SOAP-ENV:Envelope>");
-			config.total = new ConfigTotal();
-			config.total.nGuideLineUnitX = 37;
 			config.Load();
 			Assert.False(NotSettings.built);
 			Assert.Equal(37, config.total.nGuideLineUnitX);
